@@ -1,0 +1,1011 @@
+using System;
+using System.Diagnostics;
+using System.Windows.Forms;
+using System.IO.Ports;
+using System.Net.Sockets;
+
+namespace Uart2Can
+{
+    /// <summary>
+    /// Summary description for Form1.
+    /// </summary>
+    public partial class Form1 : System.Windows.Forms.Form
+    {
+        #region Node_Business_MB
+
+        private void comboBox_mb_if_SelectedIndexChanged(object sender, System.EventArgs e)
+        {
+            // TCP modes disable the serial read and write buttons. Serial modes enable them only
+            // when the port is open, which the port button shows as "Close".
+            if (comboBox_mb_if.Text == "TcpServer" | comboBox_mb_if.Text == "TcpClient")
+            {
+                button_mb_read.Enabled = false;
+                button_mb_write.Enabled = false;
+
+            }
+            else if (comboBox_mb_if.Text == "SerialRTU" | comboBox_mb_if.Text == "SerialAscii")
+            {
+                if (openbutton.Text == "Close")
+                {
+                    button_mb_read.Enabled = true;
+                    button_mb_write.Enabled = true;
+                }
+                else
+                {
+                    button_mb_read.Enabled = false;
+                    button_mb_write.Enabled = false;
+                }
+            }
+            else
+            {
+                comboBox_mb_if.Text = "Close";
+                button_mb_read.Enabled = false;
+                button_mb_write.Enabled = false;
+            }
+
+            // Any open Modbus TCP listener or connection is closed whenever the interface
+            // selection changes.
+            if (mb_listen != null)
+            {
+                mb_listen.Close();
+            }
+            if (mb_tcp != null)
+            {
+                mb_tcp.Close();
+            }
+        }
+
+        private void button_mb_read_Click(object sender, System.EventArgs e)
+        {
+            int readCycle;
+            string strCycle=null;
+            
+            // "Read" sends once. With a non-zero cycle it also starts the repeat timer and
+            // relabels the button "Timed". Any other label stops the timer.
+            if (button_mb_read.Text == "Read")
+            {
+                strCycle = textBox_mb_send_cycle.Text;
+                readCycle = 0;
+                // An empty cycle box counts as 0, which means a single read with no timer.
+                if (strCycle != "")
+                {
+                    readCycle = Int32.Parse(strCycle);
+                }
+
+                if (readCycle != 0)
+                {
+                    timer_mb_read.Interval = readCycle;
+                    timer_mb_read.Enabled = true;
+                    timer_mb_read.Start();
+                    button_mb_read.Text = "Timed";
+                }
+                mb_send_read_msg();
+            }
+            else
+            {
+                timer_mb_read.Stop();
+                timer_mb_read.Enabled = false;
+                button_mb_read.BackColor = System.Drawing.SystemColors.Control;
+                button_mb_read.Text = "Read";
+            }
+        }
+
+        private void timer_mb_read_Tick(object sender, System.EventArgs e)
+        {
+            // Toggles the colour on each tick so the button blinks while timed reads run.
+            if (button_mb_read.BackColor == System.Drawing.SystemColors.Control)
+            {
+                button_mb_read.BackColor = System.Drawing.Color.Lime;
+            }
+            else
+            {
+                button_mb_read.BackColor = System.Drawing.SystemColors.Control;
+            }
+
+            mb_send_read_msg();
+        }
+
+        /// <summary>
+        /// One-shot timeout: the timer stops itself before showing the message, so the message
+        /// shows once.
+        /// </summary>
+        private void timer_mb_response_Tick(object sender, System.EventArgs e)
+        {
+            // timeout.
+            timer_mb_response.Stop();
+            timer_mb_response.Enabled = false;
+            MessageBox.Show("Response Tineout", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        private void comboBox_mb_write_func_SelectedIndexChanged(object sender, System.EventArgs e)
+        {
+            int j, length;
+            int i, addr, length2;
+            string ch="";
+            ListViewItem item = null;
+
+            // Func = write.
+            ch = comboBox_mb_write_func.Text.Substring(0, 2);
+            int cmd = Int32.Parse(ch);
+
+            addr = Int32.Parse(textBox_mb_write_addr.Text);
+            length = Int32.Parse(textBox_mb_write_length.Text);
+            columnHeader3.Text = ch;
+            
+            // clean all.
+            for (i = (listView_mb_write_list.Items.Count) - 1; i >= 0; i--)
+            {
+                listView_mb_write_list.Items[i].Remove();
+            }
+
+            switch (cmd)
+            {
+                // Function 06 always writes one register, so the length box is locked and the
+                // length is forced to 1.
+                case 06:
+                    textBox_mb_write_length.Enabled = true;
+                    listView_mb_write_list.CheckBoxes = false;
+                    textBox_mb_write_length.Enabled = false;
+                    length = 1;
+                    for (j = 0; j < length; j++)
+                    {
+                        if (comboBox_mb_write_style.Text == "HEX")
+                        {
+                            item = new ListViewItem(string.Format("{0:D5} = 0x0000", (addr + j)), 0);
+                        }
+                        else if (comboBox_mb_write_style.Text == "BIN")
+                        {
+                            item = new ListViewItem(string.Format("{0:D5} = 00000000 00000000", (addr + j)), 0);
+                        }
+                        else if (comboBox_mb_write_style.Text == "Char")
+                        {
+                            item = new ListViewItem(string.Format("{0:D5} = a,b", (addr + j)), 0);
+                        }
+                        else if (comboBox_mb_write_style.Text == "Uint8")
+                        {
+                            item = new ListViewItem(string.Format("{0:D5} = 001,002", (addr + j)), 0);
+                        }
+                        else if (comboBox_mb_write_style.Text == "Int8")
+                        {
+                            item = new ListViewItem(string.Format("{0:D5} = 001,-002", (addr + j)), 0);
+                        }
+                        else
+                        {
+                            item = new ListViewItem(string.Format("{0:D5} = 00000", (addr + j)), 0);
+                        }
+                        listView_mb_write_list.Items.Add(item);
+                    }
+                    break;
+                case 15:
+                    listView_mb_write_list.CheckBoxes = true;
+                    textBox_mb_write_length.Enabled = true;
+                    // The coil list is capped at 1000 rows, and the length box is rewritten to
+                    // match.
+                    if (length > 1000)
+                    {
+                        textBox_mb_write_length.Text = "1000";
+                        length = 1000;
+                    }
+                    for (i = 0; i < length; i++)
+                    {
+                        item = new ListViewItem("Coil" + string.Format("{0:D5}", (addr + i)), 0);
+                        listView_mb_write_list.Items.Add(item);
+                    }
+                    break;
+                case 16:
+                case 23:
+                    textBox_mb_write_length.Enabled = true;
+                    listView_mb_write_list.CheckBoxes = false;
+                    // The register list is capped at 120 rows, and the length box is rewritten to
+                    // match.
+                    if (length > 120)
+                    {
+                        textBox_mb_write_length.Text = "120";
+                        length = 120;
+                    }
+                    for (i = 0; i < length; i++)
+                    {
+                        if (comboBox_mb_write_style.Text == "HEX")
+                        {
+                            item = new ListViewItem(string.Format("{0:D5} = 0x0000", (addr + i)), 0);
+                        }
+                        else if (comboBox_mb_write_style.Text == "BIN")
+                        {
+                            item = new ListViewItem(string.Format("{0:D5} = 00000000 00000000", (addr + i)), 0);
+                        }
+                        else if (comboBox_mb_write_style.Text == "Char")
+                        {
+                            item = new ListViewItem(string.Format("{0:D5} = a,b", (addr + i)), 0);
+                        }
+                        else if (comboBox_mb_write_style.Text == "Uint8")
+                        {
+                            item = new ListViewItem(string.Format("{0:D5} = 001,002", (addr + i)), 0);
+                        }
+                        else if (comboBox_mb_write_style.Text == "Int8")
+                        {
+                            item = new ListViewItem(string.Format("{0:D5} = 001,-002", (addr + i)), 0);
+                        }
+                        else
+                        {
+                            item = new ListViewItem(string.Format("{0:D5} = 00000", (addr + i)), 0);
+                        }
+                        listView_mb_write_list.Items.Add(item);
+                    }
+                    break;
+                // Function 22 always shows four fixed mask fields: AND and OR, each with high and
+                // low halves.
+                case 22:
+                    listView_mb_write_list.CheckBoxes = false;
+                    textBox_mb_write_length.Enabled = false;
+                    item = new ListViewItem("And_Hi= 00000000", 0);
+                    listView_mb_write_list.Items.Add(item);
+                    item = new ListViewItem("And_Lo= 00000000", 0);
+                    listView_mb_write_list.Items.Add(item);
+                    item = new ListViewItem("Or_Hi = 00000000", 0);
+                    listView_mb_write_list.Items.Add(item);
+                    item = new ListViewItem("Or_Lo = 00000000", 0);
+                    listView_mb_write_list.Items.Add(item);
+                    break;
+                // Unknown codes reset the combo to single coil, with one row and a locked length.
+                default:
+                    comboBox_mb_write_func.Text = "05 Single Coil";
+                    columnHeader3.Text = "05";
+                    listView_mb_write_list.CheckBoxes = true;
+                    length = 1;
+                    textBox_mb_write_length.Enabled = false;
+                    for (i = 0; i < length; i++)
+                    {
+                        item = new ListViewItem("Coil" + string.Format("{0:D5}", (addr + i)), 0);
+                        listView_mb_write_list.Items.Add(item);
+                    }
+                    break;
+            }
+        }
+
+        private void textBox_mb_write_addr_TextChanged(object sender, System.EventArgs e)
+        {
+            int ret = 0;
+            int i, length;
+            string str;
+            Exception e1 = null;
+            str = null;
+
+            // check.
+            try
+            {
+                ret = Int32.Parse(textBox_mb_write_addr.Text);
+            }
+            catch (System.Exception ex)
+            {
+                e1 = ex;
+                textBox_mb_write_addr.Text = "1";
+            }
+
+            // A zero, negative or unparsable address resets the box to "1". Setting Text fires
+            // this handler again with the new value.
+            if (ret <= 0)
+            {
+                textBox_mb_write_addr.Text = "1";
+                return;
+            }
+
+            length = Int32.Parse(textBox_mb_write_length.Text);
+            if (comboBox_mb_write_func.Text == "05 Single Coil")
+            {
+                listView_mb_write_list.Items[0].Text = "Coil" + string.Format("{0:D5}", ret);
+            }
+            else if (comboBox_mb_write_func.Text == "06 Single Register")
+            {
+                // Replaces only the 5-digit address at the front of each row and keeps the value
+                // text after it.
+                str = string.Format("{0:D5}", ret) + listView_mb_write_list.Items[0].Text.Remove(0, 5);
+                listView_mb_write_list.Items[0].Text = str;
+            }
+            else if (comboBox_mb_write_func.Text == "15 Multi Coils")
+            {
+                // Rows are renamed in place, so the list must already hold length rows from the
+                // last rebuild.
+                for (i = 0; i < length; i++)
+                {
+                    listView_mb_write_list.Items[i].Text = "Coil" + string.Format("{0:D5}", (ret + i));
+                }
+            }
+            else if (comboBox_mb_write_func.Text == "16 Multi Registers" || comboBox_mb_write_func.Text == "23 Read&Write Regs")
+            {
+                for (i = 0; i < length; i++)
+                {
+                    str = string.Format("{0:D5}", (ret + i)) + listView_mb_write_list.Items[i].Text.Remove(0, 5);
+                    listView_mb_write_list.Items[i].Text = str;
+                }
+            }
+        }
+
+        private void textBox_mb_write_length_TextChanged(object sender, System.EventArgs e)
+        {
+            int addr, length;
+            int i;
+            ListViewItem item = null;
+
+            // An empty length becomes "1". Changing Text re-runs this handler with that value.
+            if (textBox_mb_write_length.Text == "")
+            {
+                textBox_mb_write_length.Text = "1";
+            }
+
+            addr = Int32.Parse(textBox_mb_write_addr.Text);
+            length = Int32.Parse(textBox_mb_write_length.Text);
+            // Only multi-coil and multi-register functions rebuild the list. The single and mask
+            // functions keep their fixed rows.
+            if (comboBox_mb_write_func.Text == "15 Multi Coils")
+            {
+                if (length > 1000)
+                {
+                    textBox_mb_write_length.Text = "1000";
+                    length = 1000;
+                }
+                for (i = (listView_mb_write_list.Items.Count) - 1; i >= 0; i--)
+                {
+                    listView_mb_write_list.Items[i].Remove();
+                }
+                for (i = 0; i < length; i++)
+                {
+                    item = new ListViewItem("Coil" + string.Format("{0:D5}", (addr + i)), 0);
+                    listView_mb_write_list.Items.Add(item);
+                }
+            }
+            else if (comboBox_mb_write_func.Text == "16 Multi Registers" || comboBox_mb_write_func.Text == "23 Read&Write Regs")
+            {
+                if (length > 120)
+                {
+                    textBox_mb_write_length.Text = "120";
+                    length = 120;
+                }
+                for (i = (listView_mb_write_list.Items.Count) - 1; i >= 0; i--)
+                {
+                    listView_mb_write_list.Items[i].Remove();
+                }
+                for (i = 0; i < length; i++)
+                {
+                    if (comboBox_mb_write_style.Text == "HEX")
+                    {
+                        item = new ListViewItem(string.Format("{0:D5} = 0x0000", (addr + i)), 0);
+                    }
+                    else if (comboBox_mb_write_style.Text == "BIN")
+                    {
+                        item = new ListViewItem(string.Format("{0:D5} = 00000000 00000000", (addr + i)), 0);
+                    }
+                    else if (comboBox_mb_write_style.Text == "Char")
+                    {
+                        item = new ListViewItem(string.Format("{0:D5} = a,b", (addr + i)), 0);
+                    }
+                    else if (comboBox_mb_write_style.Text == "Uint8")
+                    {
+                        item = new ListViewItem(string.Format("{0:D5} = 001,002", (addr + i)), 0);
+                    }
+                    else if (comboBox_mb_write_style.Text == "Int8")
+                    {
+                        item = new ListViewItem(string.Format("{0:D5} = 001,-002", (addr + i)), 0);
+                    }
+                    else
+                    {
+                        item = new ListViewItem(string.Format("{0:D5} = 00000", (addr + i)), 0);
+                    }
+                    listView_mb_write_list.Items.Add(item);
+                }
+            }
+        }
+
+        private void comboBox_mb_write_style_SelectedIndexChanged(object sender, System.EventArgs e)
+        {
+            int addr, length, i;
+            string str = null;
+            string str2 = null;
+
+            addr = Int32.Parse(textBox_mb_write_addr.Text);
+            length = Int32.Parse(textBox_mb_write_length.Text);
+
+            // A format change resets every register value to the sample text for the new format.
+            // Coil lists are not touched.
+            if (comboBox_mb_write_func.Text == "06 Single Register")
+            {
+                if (comboBox_mb_write_style.Text == "HEX")
+                {
+                    str = string.Format("{0:D5} = 0x0000", addr);
+                }
+                else if (comboBox_mb_write_style.Text == "BIN")
+                {
+                    str = string.Format("{0:D5} = 00000000 00000000", addr);
+                }
+                else if (comboBox_mb_write_style.Text == "Char")
+                {
+                    str = string.Format("{0:D5} = a,b", addr);
+                }
+                else if (comboBox_mb_write_style.Text == "Uint8")
+                {
+                    str = string.Format("{0:D5} = 001,002", addr);
+                }
+                else if (comboBox_mb_write_style.Text == "Int8")
+                {
+                    str = string.Format("{0:D5} = 001,-002", addr);
+                }
+                else
+                {
+                    str = string.Format("{0:D5} = 00000", addr);
+                }
+                listView_mb_write_list.Items[0].Text = str;
+            }
+            else if (comboBox_mb_write_func.Text == "16 Multi Registers" || comboBox_mb_write_func.Text == "23 Read&Write Regs")
+            {
+                for (i = 0; i < length; i++)
+                {
+                    if (comboBox_mb_write_style.Text == "HEX")
+                    {
+                        str2 = string.Format("{0:D5} = 0x0000", addr + i);
+                    }
+                    else if (comboBox_mb_write_style.Text == "BIN")
+                    {
+                        str2 = string.Format("{0:D5} = 00000000 00000000", addr + i);
+                    }
+                    else if (comboBox_mb_write_style.Text == "Char")
+                    {
+                        str2 = string.Format("{0:D5} = a,b", addr + i);
+                    }
+                    else if (comboBox_mb_write_style.Text == "Uint8")
+                    {
+                        str2 = string.Format("{0:D5} = 001,002", addr + i);
+                    }
+                    else if (comboBox_mb_write_style.Text == "Int8")
+                    {
+                        str2 = string.Format("{0:D5} = 001,-002", addr + i);
+                    }
+                    else
+                    {
+                        str2 = string.Format("{0:D5} = 00000", addr + i);
+                    }
+                    listView_mb_write_list.Items[i].Text = str2;
+                }
+            }
+        }
+
+        private void listView_mb_write_list_MouseClick(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            // Coil rows are set through their checkboxes, not the text editor.
+            if ((comboBox_mb_write_func.Text == "05 Single Coil") || (comboBox_mb_write_func.Text == "15 Multi Coils"))
+            {
+                return;
+            }
+
+            if (listView_mb_write_list.SelectedItems.Count==0)
+            {
+                return;
+            }
+            // input_box visable.
+            textBox_mb_write_edit.Text = listView_mb_write_list.SelectedItems[0].Text.Remove(0, 8);
+
+            System.Drawing.Rectangle rect = this.textBox_mb_write_edit.Bounds;
+            System.Drawing.Rectangle rect2 = this.listView_mb_write_list.SelectedItems[0].Bounds;
+            
+            // Places the editor over the selected row. Its X depends on the format, because BIN
+            // rows are wider.
+            rect.Y = rect2.Y + 12;
+            if (comboBox_mb_write_func.Text == "22 Mask Registers")
+            {
+                rect.X = 508;
+            }
+            else if (comboBox_mb_write_style.Text == "BIN")
+            {
+                rect.X = 466;
+            }
+            else
+            {
+                rect.X = 508;
+            }
+            this.textBox_mb_write_edit.Bounds = rect;
+            this.textBox_mb_write_edit.Visible = true;
+            this.textBox_mb_write_edit.Focus();
+        }
+
+        private void textBox_mb_write_edit_TextChanged(object sender, System.EventArgs e)
+        {
+            // Keeps the 8-character address prefix and replaces the rest with the edited value, so
+            // the list updates as you type.
+            listView_mb_write_list.SelectedItems[0].Text = listView_mb_write_list.SelectedItems[0].Text.Substring(0, 8) + textBox_mb_write_edit.Text;
+        }
+
+        private void textBox_mb_write_edit_Leave(object sender, System.EventArgs e)
+        {
+            textBox_mb_write_edit.Visible = false;
+        }
+
+        private void button_mb_clear_Click(object sender, System.EventArgs e)
+        {
+            richTextBox_mbout.Clear();
+            // Resets the Modbus counters to zero, matching the "Tx:"/"Rx:"/"Err:" prefix format
+            // that the counters use.
+            label_mb_tx.Text = "Tx:0";
+            label_mb_rx.Text = "Rx:0";
+            label_mb_err.Text = "Err:0";
+        }
+
+        private void button3_Click(object sender, System.EventArgs e)
+        {
+            saveFileDialog1.Filter = "txt files (*.txt)|*.txt";
+            saveFileDialog1.FilterIndex = 2;
+            saveFileDialog1.RestoreDirectory = true;
+
+            if (saveFileDialog1.ShowDialog() == DialogResult.OK)
+            {
+                richTextBox_mbout.SaveFile(saveFileDialog1.FileName, RichTextBoxStreamType.PlainText);
+            }
+        }
+        #endregion
+
+        #region ByeHandler
+        private void label_mb_tx_MouseDoubleClick(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            label_mb_tx.Text = "Tx:0";
+        }
+
+        private void label_mb_rx_MouseDoubleClick(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            label_mb_rx.Text = "Rx:0";
+        }
+
+        private void label_mb_err_MouseDoubleClick(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            label_mb_err.Text = "Err:0";
+        }
+
+        private void textBox_mb_write_edit_MouseDoubleClick(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            listView_mb_write_list.Focus();
+        }
+
+        #endregion
+
+        #region linkLabel_Handler
+        private void linkLabel_web_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
+        {
+            Process.Start("http://www.vendor.example");
+        }
+
+
+        #endregion
+
+        #region CAN_TABAndNode_Handler
+        private void tabControl2_MouseDoubleClick(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            // Double-clicking one tab strip moves the other strip to the same tab index.
+            tabControl1.SelectedIndex = tabControl2.SelectedIndex;
+        }
+
+        private void tabControl1_MouseDoubleClick(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            tabControl2.SelectedIndex = tabControl1.SelectedIndex;
+        }
+        #endregion
+
+        #region LIN_EventHandler
+
+        private void button_lin_link_Click(object sender, System.EventArgs e)
+        {
+            bool flag = true;
+            byte[] buf=null;
+            int length;
+            Exception ex=null;
+
+            if (openbutton.Text == "Open")
+            {
+                MessageBox.Show("Please Open Port First", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+
+            // Only the "Link" text starts a link. While the dots are showing, clicks do nothing
+            // and the timer finishes the sequence.
+            if (button_lin_link.Text == "Link")
+            {
+                // One frame is sent now and one on each 500 ms tick while a dot is added. The text
+                // goes "Link." up to "Link.....", so 5 frames are sent over about 2 s before the
+                // next tick stops the timer.
+                timer_lin_link.Interval = 500;
+                timer_lin_link.Enabled = true;
+                timer_lin_link.Start();
+                button_lin_link.BackColor = System.Drawing.Color.Yellow;
+                button_lin_link.Text = "Link.";
+
+                buf = new byte[7];
+                
+                //head
+                buf[0] = 0x68; //s_start.
+                buf[1] = 0x02;
+                buf[2] = 0x00;
+
+                //command
+                buf[3] = 0x41;  //set link command.
+                buf[4] = 108;
+                buf[5] = 0;
+
+                //end
+                buf[6] = (byte)(22);
+
+                //sum
+                buf[5] = 23;
+
+                length = 7;
+                if (serialPort1.IsOpen == true)
+                { 
+                    try
+                    {
+                        serialPort1.Write(buf, 0, length);
+                    }
+                    catch (Exception ex1)
+                    {
+                        ex = ex1;
+                        ex = ex;
+                    }
+                }
+
+                // The Tx count comes from the label text after "Tx:" plus the 7 bytes of this
+                // frame.
+                length = Int32.Parse(label_uart_tx.Text.Remove(0, 3)) + length;
+                int temp = length;
+                label_uart_tx.Text = "Tx:" + temp.ToString();
+            }
+        }
+
+        private void timer_lin_link_Tick(object sender, System.EventArgs e)
+        {
+            bool flag = true;
+            byte[] buf = null;
+            int length;
+            Exception ex = null;
+            
+            // Toggles the colour on each tick so the button blinks while linking.
+            if (button_lin_link.BackColor == System.Drawing.Color.Yellow)
+            {
+                button_lin_link.BackColor = System.Drawing.SystemColors.Control;
+            }
+            else
+            {
+                button_lin_link.BackColor = System.Drawing.Color.Yellow;
+            }
+
+            // text.
+            if (button_lin_link.Text == "Link.....")
+            {
+                button_lin_link.BackColor = System.Drawing.SystemColors.Control;
+                button_lin_link.Text = "Link";
+                timer_lin_link.Stop();
+                timer_lin_link.Enabled = false;
+            }
+            else
+            {
+                button_lin_link.Text += ".";
+
+                buf = new byte[7];
+
+                //head
+                buf[0] = 0x68; //s_start.
+                buf[1] = 0x02;
+                buf[2] = 0x00;
+
+                //command
+                buf[3] = 0x41;  //set link command.
+                buf[4] = 108;
+                buf[5] = 0;
+
+                //end
+                buf[6] = (byte)(22);
+
+                //sum
+                buf[5] = 23;
+
+                length = 7;
+                if (serialPort1.IsOpen == true)
+                {
+                    try
+                    {
+                        serialPort1.Write(buf, 0, length);
+                    }
+                    catch (Exception ex1)
+                    {
+                        ex = ex1;
+                        ex = ex;
+                    }
+                }
+
+                length = Int32.Parse(label_uart_tx.Text.Remove(0, 3)) + length;
+                int temp = length;
+                label_uart_tx.Text = "Tx:" + temp.ToString();
+
+            }
+        }
+
+        private void checkBox_lin_master_CheckedChanged(object sender, System.EventArgs e)
+        {
+            int mask_flag = 0;
+            // Both config checkboxes resend the full LIN config with mask flag 0.
+            lin_set_config(mask_flag);
+        }
+
+        private void checkBox_lin_version_CheckedChanged(object sender, System.EventArgs e)
+        {
+            int mask_flag = 0;
+            lin_set_config(mask_flag);
+        }
+
+        private void listView_lin_mtask_MouseClick(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            if (listView_lin_mtask.SelectedItems.Count == 0)
+            {
+                return;
+            }
+            else
+            {
+                // input_box visable.
+                textBox_lin_id_edit.Text = listView_lin_mtask.SelectedItems[0].Text;
+
+                // Uses the row's Y and height with the editor's own X, so the editor lines up with
+                // the selected row.
+                System.Drawing.Rectangle rect = listView_lin_mtask.SelectedItems[0].Bounds;
+                System.Drawing.Rectangle rect2 = this.textBox_lin_id_edit.Bounds;
+
+                rect.X = rect2.X;
+
+                this.textBox_lin_id_edit.Bounds = rect;
+                this.textBox_lin_id_edit.Visible = true;
+                this.textBox_lin_id_edit.Focus();
+            }
+        }
+
+        private void textBox_lin_id_edit_Leave(object sender, System.EventArgs e)
+        {
+            textBox_lin_id_edit.Visible = false;
+        }
+
+        private void textBox_lin_id_edit_MouseDoubleClick(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            listView_lin_mtask.Focus();
+        }
+
+        private void textBox_lin_id_edit_TextChanged(object sender, System.EventArgs e)
+        {
+            if (listView_lin_mtask.SelectedItems.Count == 0)
+            {
+                return;
+            }
+            else
+            {
+                // Edits write the whole row text straight through, in "ID,length" form.
+                listView_lin_mtask.SelectedItems[0].Text = textBox_lin_id_edit.Text;
+            }
+        }
+
+        private void checkBox_lin_set_length_CheckedChanged(object sender, System.EventArgs e)
+        {
+            bool flag = true;
+            byte[] buf = null;
+            string str = null;
+            byte check_sum;
+            int length,i,temp,j;
+            Exception ex=null;
+            int index;
+
+            buf = new byte[128];
+
+            //head
+            buf[0] = 0x68; //s_start.
+            buf[1] = 0x42;
+            buf[2] = 0x00;
+
+            //command
+            buf[3] = 0x55;  //set length command.
+            buf[4]=0;
+            for (i = 0; i < 64; i++)
+            {
+                buf[i + 5] = (byte)(0x0);
+            }
+
+            // When unchecked, the frame still goes out with all 64 slots left at zero.
+            if (checkBox_lin_set_length.Checked == true)
+            {
+                for (i = 0; i < listView_lin_mtask.Items.Count; i++)
+                {
+                    str = listView_lin_mtask.Items[i].Text;
+                    temp = str.IndexOf(',');
+                    // A row is used only if it reads "ID,length" with something after the comma.
+                    // The part before the comma is hex and picks the slot, and the part after is
+                    // decimal.
+                    if ((str.Length > (temp + 1)) && (temp >= 0))
+                    {
+                        index = Int32.Parse(str.Substring(0, temp), System.Globalization.NumberStyles.HexNumber);
+                        // IDs 64 and up have no slot in the frame and are dropped. The decimal
+                        // length is cast to a byte, so only its low 8 bits are sent.
+                        if (index < 64)
+                        {
+                            buf[index + 5] = (byte)Int32.Parse(str.Remove(0, (temp + 1)));
+                        }
+                    }
+                }
+            }
+
+            //sum
+            check_sum = (byte)(0x00);
+            // Sum of every byte from buf[0] to buf[68], wrapped to 8 bits. The four header bytes
+            // alone give 0x68+0x42+0x00+0x55 = 255; one slot of 8 makes it (255+8) & 0xFF = 7.
+            for (i = 0; i < (64 + 5); i++)
+            {
+                check_sum = (byte)(check_sum + (byte)(buf[i]));
+            }
+            
+            // i is 69 here because the loop ran to its limit, so the sum lands right after the
+            // last length slot.
+            buf[i] = (byte)(check_sum);
+            buf[i + 1] = 0x16;
+            length = 71;
+            
+            if (serialPort1.IsOpen == true)
+            {
+                try
+                {
+                    serialPort1.Write(buf, 0, length);
+                }
+                catch (Exception ex1)
+                {
+                    ex = ex1;
+                    ex = ex;
+                }
+
+                // Unlike the link and start frames, this frame is added to the Tx byte count only
+                // when the port is open.
+                length = Int32.Parse(label_uart_tx.Text.Remove(0, 3)) + length;
+                int temp2 = length;
+                label_uart_tx.Text = "Tx:" + temp2.ToString();
+            }
+        }
+
+        private void button_lin_mstart_Click(object sender, System.EventArgs e)
+        {
+            bool flag = true;
+            byte[] buf = null;
+            string str = null;
+            int i;
+            int length;
+            int temp;
+            Exception ex = null;
+            int index;
+
+            if (button_lin_mstart.Text == "Start")
+            {
+                // search for the first checked mask item.
+                for (i = 0; i < listView_lin_mtask.Items.Count; i++)
+                {
+                    if (listView_lin_mtask.Items[i].Checked == true)
+                    {
+                        break;
+                    }
+                }
+                if (i == listView_lin_mtask.Items.Count)
+                {
+                    MessageBox.Show("No ID Checked", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);  
+                    return;
+                }
+
+                // start.
+                str = textBox_lin_mcyc.Text;
+                length = 0;
+                if (str != "")
+                {
+                    length = Int32.Parse(str);
+                }
+
+                // A non-zero cycle starts repeating runs and locks the config controls until stop.
+                // A zero or empty cycle still starts the timer at 200 ms but leaves those controls
+                // enabled.
+                if (length != 0)
+                {
+                    timer_lin_ms_head.Interval = length;
+                    timer_lin_ms_head.Enabled = true;
+                    timer_lin_ms_head.Start();
+                    button_lin_mstart.BackColor = System.Drawing.Color.Lime;
+                    checkBox_lin_master.Enabled = false;
+                    checkBox_lin_version.Enabled = false;
+                    button_slave_upload.Enabled = false;
+                    checkBox_lin_set_length.Enabled = false;
+                }
+                else
+                {
+                    timer_lin_ms_head.Interval = 200;
+                    timer_lin_ms_head.Enabled = true;
+                    timer_lin_ms_head.Start();
+                    button_lin_mstart.BackColor = System.Drawing.Color.Yellow;
+                }
+
+                // show.
+                listView_lin_mtask.Items[i].BackColor = System.Drawing.Color.Lime;
+                str = listView_lin_mtask.Items[i].Text;
+                temp = str.IndexOf(',');
+                // A row without a comma is taken as a bare hex ID.
+                if (temp >= 0)
+                {
+                    //index.
+                    index = Int32.Parse(str.Substring(0, temp), System.Globalization.NumberStyles.HexNumber);
+                    
+                }
+                else
+                {
+                    index = Int32.Parse(str, System.Globalization.NumberStyles.HexNumber);
+                }
+                // The button now shows "row-ID", such as "2-60". Any text other than "Start" makes
+                // the next click take the stop path.
+                button_lin_mstart.Text = i.ToString() + "-" + index.ToString();
+
+                temp = 0;
+                buf = new byte[9];
+
+                //head
+                buf[0] = 0x68; //s_start.
+                buf[1] = 0x04;
+                buf[2] = 0x00;
+
+                //command
+                buf[3] = 0x11;  //lin ms task command.
+                buf[4] = (byte)(temp);
+                buf[5] = 14; //cmd [0..63] retrieve response.
+
+                // Only the low 8 bits of the parsed hex ID are sent.
+                buf[6] = (byte)(index); // no of lin task to execute.
+                buf[7] = 0;
+
+                //end
+                buf[8] = (byte)(0x16);
+
+                //sum
+                buf[7] = (byte)(index + (14 + 125) + temp);
+                
+                length = 9;
+                if (serialPort1.IsOpen == true)
+                {
+                    try
+                    {
+                        serialPort1.Write(buf, 0, length);
+                    }
+                    catch (Exception ex1)
+                    {
+                        ex = ex1;
+                        ex = ex;
+                    }
+                }
+
+                // The Tx label is read back after its "Tx:" prefix, and this frame's bytes are
+                // added even if the port was closed.
+                length = Int32.Parse(label_uart_tx.Text.Remove(0, 3)) + length;
+                int temp2 = length;
+                label_uart_tx.Text = "Tx:" + temp2.ToString();
+
+            }
+            else //stop
+            {
+                timer_lin_ms_head.Stop();
+                timer_lin_ms_head.Enabled = false;
+                button_lin_mstart.BackColor = System.Drawing.SystemColors.Control;
+                button_lin_mstart.Text = "Start";
+                checkBox_lin_master.Enabled = true;
+                checkBox_lin_version.Enabled = true;
+                button_slave_upload.Enabled = true;
+                checkBox_lin_set_length.Enabled = true;
+
+                // search for mask item in lime,change them to white.
+                for (i = 0; i < listView_lin_mtask.Items.Count; i++)
+                {
+                    if (listView_lin_mtask.Items[i].BackColor == System.Drawing.Color.Lime)
+                    {
+                        listView_lin_mtask.Items[i].BackColor = System.Drawing.SystemColors.Window;
+                    }
+                }
+            }
+        }
+
+        #endregion
+    }
+}

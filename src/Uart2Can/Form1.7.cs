@@ -1,0 +1,755 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Globalization;
+using System.Windows.Forms;
+using System.IO.Ports;
+using System.Net.Sockets;
+using System.IO;
+
+using System.Messaging; 
+
+namespace Uart2Can
+{
+    public partial class Form1 : System.Windows.Forms.Form
+    {
+        /// <summary>
+        /// On each tick, clears any lime highlight in the schedule list, then advances to the next
+        /// checked entry, highlights it and sends one header frame for its ID.
+        /// </summary>
+        private void timer_lin_ms_head_Tick(object sender, EventArgs e)
+        {
+            bool check = true; 
+            int i,j,k;
+            string tempstr=null;
+            int data_length;
+
+
+            Exception exp=null; 
+            //view display
+            for (i = 0; i < listView_lin_mtask.Items.Count; i++)
+            {
+                if (listView_lin_mtask.Items[i].BackColor == Color.Lime)
+                {
+                    listView_lin_mtask.Items[i].BackColor = SystemColors.Window;
+                }
+            }
+            // A yellow start button is taken as a stop request: this tick halts the timer and
+            // restores the button without sending anything.
+            if (button_lin_mstart.BackColor == Color.Yellow)
+            {
+                timer_lin_ms_head.Stop();
+                timer_lin_ms_head.Enabled = false;
+                button_lin_mstart.BackColor = SystemColors.Control;
+                button_lin_mstart.Text = "Start";
+                return;
+            }
+
+            // Toggling between Lime and Control makes the button blink once per tick while the
+            // schedule runs.
+            if (button_lin_mstart.BackColor == SystemColors.Control)
+                button_lin_mstart.BackColor = Color.Lime;
+            else button_lin_mstart.BackColor = SystemColors.Control;
+
+            // The button text holds the current position as "index-id", for example "3-26". Only
+            // the index before the dash is read back, so the text must keep that shape or
+            // int.Parse throws.
+            tempstr = button_lin_mstart.Text;
+            int temp = tempstr.IndexOf('-');
+            int tempi = int.Parse(tempstr.Substring(0, temp));
+            listView_lin_mtask.Items[tempi].BackColor = SystemColors.Window;
+            // Starts the search at the entry after the last one sent, wrapping to 0 at the end of
+            // the list. With 5 entries and index 4, the search starts at 0.
+            tempi = (tempi+1) % listView_lin_mtask.Items.Count;
+
+            // Scans at most one full lap of the list. If the loop ends without a break, j equals
+            // Count, which means no entry is checked.
+            for (j = 0; j < listView_lin_mtask.Items.Count; j++)
+            {
+                if (listView_lin_mtask.Items[(tempi + j) % listView_lin_mtask.Items.Count].Checked == check) break;
+            }
+
+            // With nothing checked, the timer stops and the button colour is reset. The button
+            // text is left as it was.
+            if (j == listView_lin_mtask.Items.Count)
+            {
+                MessageBox.Show("No ID Checked", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                timer_lin_ms_head.Stop();
+                timer_lin_ms_head.Enabled = false;
+                button_lin_mstart.BackColor = SystemColors.Control;
+                return;
+            }
+            j = (tempi + j) % listView_lin_mtask.Items.Count;
+            listView_lin_mtask.Items[j].BackColor = Color.Lime;
+            listView_lin_mtask.Items[j].EnsureVisible();
+            tempstr = listView_lin_mtask.Items[j].Text;
+            // An entry may read "id,more". Only the hex part before the first comma becomes the
+            // ID. A comma at position 0 makes the whole text parse and fail.
+            temp = tempstr.IndexOf(',');
+            if (temp > 0)
+                k = int.Parse(tempstr.Substring(0, temp), NumberStyles.HexNumber);
+            else k = int.Parse(tempstr, NumberStyles.HexNumber);
+            // Stores the chosen index and its ID in decimal for the next tick to resume from.
+            button_lin_mstart.Text =j.ToString() + "-" + k.ToString();
+            int checksum = 0;
+
+            // Fixed 9-byte frame: 0x68, length 4 (low byte), 0 (high byte), then 0x11, a zero
+            // byte, 0x0e, the ID, a checksum and 0x16. The checksum byte is the ID plus 0x8b,
+            // truncated to 8 bits. For ID 0x10 it is 0x9b.
+            byte[] frame = new byte[9];
+            frame[0] = 104;//0x68;
+            frame[1] = 4;
+            frame[2] = 0;
+            frame[3] = 0x11; frame[4] = (byte)checksum; frame[5] = 0x0e;
+            frame[6] =(byte)k;
+            frame[8] = 0x16; frame[7] =(byte)(k +0x8b+checksum);
+           
+            data_length = 9;
+            // A failed write is caught and kept only in a local, so the tick carries on and the
+            // counter still grows.
+            if (serialPort1.IsOpen == check)
+            {
+                try
+                {
+                    this.serialPort1.Write(frame, (int)0, (int)data_length); 
+                }
+                catch (Exception E)
+                {
+                    exp = E;
+                    exp = exp;
+                }
+            }
+            // The Tx counter grows by 9 on every tick, even when the port is closed. The label
+            // text must start with a three-character prefix such as "Tx:".
+            data_length = int.Parse(label_uart_tx.Text.Remove(0, 3)) + data_length;
+            label_uart_tx.Text = "Tx:" + data_length.ToString();
+        }
+        /// <summary>
+        /// Packs every checked slave-response row into one upload frame. The layout is a 6-byte
+        /// head, then per row [first byte][count-1][rest of bytes], then a sum byte and 0x16.
+        /// </summary>
+        private void button_slave_upload_Click(object sender, EventArgs e)
+        {
+            bool check=true; 
+            byte[] Txframe = null;
+            int p, len; 
+            int buf_len;
+            byte[] buffer_byte = null;
+            byte ch;
+            Exception exp = null;
+            string s1 =null;
+
+            exp = null;
+            Txframe = new byte[1024];
+            buffer_byte = new byte[1024];
+            //frame head
+            int frame_num=0;
+            Txframe[0] = 0x68;
+            Txframe[1] = (byte)(0); Txframe[2] = (byte)(0);
+            Txframe[3] = 0x52;
+            Txframe[4] = (byte)frame_num;
+            Txframe[5] = 0;
+            //frame control
+            p = 0;
+            len = 6;
+            for (int i = 0; i < listView_lin_slave_dat.Items.Count; i++)
+            {
+                if (listView_lin_slave_dat.Items[i].Checked == check)
+                {
+                    s1 = listView_lin_slave_dat.Items[i].Text;
+                    //直接使用返回的buffer 长度
+                    buf_len = get_hex_form_str(s1, buffer_byte);
+                    //超长或者出错退出
+                    if (buffer_byte[0] > 63 || buf_len == 0) continue; 
+                    //数据copy
+                    Array.Copy(buffer_byte, 0, Txframe, len + 1, buf_len);
+                    Txframe[len] =(byte)(Txframe[len+1]); Txframe[len + 1] = (byte)(buf_len - 1);
+                    p++;
+                    //loca move to next buffer
+                    len += (buf_len + 1);
+                }
+            }
+
+            // Byte 5 is the number of rows packed. Only the low 8 bits are kept.
+            Txframe[5] = (byte)p;
+            // The length field excludes the 0x68 byte and the two length bytes, and is stored low
+            // byte first. A head plus one 3-byte row gives len 10 and a stored value of 7.
+            p = len; len = len - 3;//lengh
+            Txframe[1] = (byte)(len);
+            Txframe[2] = (byte)(len >> 8);
+            ch = 0;
+
+            // The checksum is the 8-bit sum of every byte from 0x68 up to the last data byte.
+            for (int i1 = 0; i1 < p; i1++)
+            {
+                ch = (byte)(ch + Txframe[i1]);
+            }
+            //得到校验和
+            Txframe[p] = ch; p++;
+            Txframe[p] = 0x16; p++;
+            // Here the Tx counter is only raised when the port is open, unlike the LIN tick.
+            if (serialPort1.IsOpen == check)
+            {
+                try
+                {
+                    this.serialPort1.Write(Txframe, (int)0, (int)p);
+                }
+                catch (Exception E)
+                {
+                    exp = E;
+                    exp = exp;
+                }
+                p = int.Parse(label_uart_tx.Text.Remove(0, 3)) + p;
+                label_uart_tx.Text = "Tx:" + p.ToString();
+            }
+        }
+        /// <summary>
+        /// Lays the edit box over the clicked row and keeps the box's own X. Edits are written back
+        /// to the row on each text change.
+        /// </summary>
+        private void listView_lin_slave_dat_MouseClick(object sender, MouseEventArgs e)
+        {
+            if (listView_lin_slave_dat.SelectedItems.Count == 0) return;
+            textBox_lin_resdat_edit.Text=listView_lin_slave_dat.SelectedItems[0].Text; 
+            //重置坐标
+            Rectangle r1 = listView_lin_slave_dat.SelectedItems[0].Bounds;
+            Rectangle r2 = textBox_lin_resdat_edit.Bounds;
+            r1.X = r2.X;
+            textBox_lin_resdat_edit.Bounds = r1;
+            textBox_lin_resdat_edit.Visible = true;
+            textBox_lin_resdat_edit.Focus();
+        }
+        private void textBox_lin_resdat_edit_Leave(object sender, EventArgs e)
+        {
+            textBox_lin_resdat_edit.Visible = false;
+        }
+        private void textBox_lin_resdat_edit_TextChanged(object sender, EventArgs e)
+        {
+            if (listView_lin_slave_dat.SelectedItems.Count == 0) return;
+            listView_lin_slave_dat.SelectedItems[0].Text = textBox_lin_resdat_edit.Text; 
+
+        }
+        private void textBox_lin_resdat_edit_MouseDoubleClick(object sender, MouseEventArgs e)
+        {
+            listView_lin_slave_dat.Focus(); 
+        }
+        /// <summary>
+        /// ListView.Clear also removes the columns, so the same header objects are added back in
+        /// their original order.
+        /// </summary>
+        private void button_lin_out_clear_Click(object sender, EventArgs e)
+        {
+            ColumnHeader[] colH = null;
+
+            label_lin_rx.Text = "Rx:" + "0"; label_lin_err.Text = "Err:" + "0";
+            listView_lin_out.Focus();
+            listView_lin_out.Clear();
+            colH = new ColumnHeader[]{ columnHeader4,
+                                        columnHeader5,
+                                        columnHeader6,
+                                        columnHeader7,
+                                        columnHeader8,
+                                        columnHeader9,
+                                        columnHeader10,
+                                        columnHeader11};
+            this.listView_lin_out.Columns.AddRange(colH);
+        }
+        /// <summary>
+        /// Each subitem is written as tab-terminated text, one CRLF per row. Each char is cast
+        /// straight to a byte, so characters beyond 8 bits lose their high part.
+        /// </summary>
+        private void button_lin_out_save_Click(object sender, EventArgs e)
+        {
+            System.IO.Stream myStream = null ;
+
+            saveFileDialog1.Filter = "txt files (*.txt)|*.txt|All files (*.*)|*.*";
+            saveFileDialog1.FilterIndex = 2;
+            saveFileDialog1.RestoreDirectory = true;
+            if (saveFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            {
+                myStream = saveFileDialog1.OpenFile(); 
+                if (myStream != null)
+                { 
+                    for (int i = 0; i < listView_lin_out.Items.Count; i++)
+                    {
+                        ListViewItem lvi = (ListViewItem)listView_lin_out.Items[i];
+                        for (int y = 0; y < lvi.SubItems.Count; y++)
+                        {
+                            for (int x = 0; x < lvi.SubItems[y].Text.Length; x++)
+                            { myStream.WriteByte((byte)lvi.SubItems[y].Text[x]); }
+                            myStream.WriteByte(0x09);
+                        }
+                        myStream.WriteByte(0x0d); myStream.WriteByte(0x0a); 
+                    }
+                    myStream.Close();
+                }
+                else
+                {
+                    MessageBox.Show("Open File Error", "Info", MessageBoxButtons.OK,
+                        MessageBoxIcon.Information); 
+                }
+             }
+
+        }
+        private void label_lin_rx_Click(object sender, EventArgs e)
+        {
+            label_lin_rx.Text = "Rx:" + "0"; 
+        }
+        private void label_lin_err_Click(object sender, EventArgs e)
+        {
+            label_lin_err.Text = "Err:" + "0"; 
+        }
+ 
+        /// <summary>
+        /// Slot 65 of lin_filter_id holds the number of filter IDs and is clamped to 64. Zero turns
+        /// the filter off. The array must have at least 66 slots.
+        /// </summary>
+        private void checkBox_lin_filter_CheckedChanged(object sender, EventArgs e)
+        {
+            bool check = true;
+
+            if (checkBox_lin_filter.Checked == check)
+            {
+                int ii = get_hex_form_str(textBox_lin_filter_id.Text, lin_filter_id);
+                if (ii > 64) ii = 64; 
+                lin_filter_id[65] = (byte)ii;
+                textBox_lin_filter_id.Enabled = false;
+            }
+            else
+            {
+                lin_filter_id[65] = (byte)(0);
+                textBox_lin_filter_id.Enabled = true;  
+            }
+        }
+    }
+    public partial class Form1
+    {
+        /// <summary>
+        /// Picks the data label and a default data value to match the chosen control code. Each
+        /// case returns early when the label already matches, so text the user typed is not
+        /// overwritten on every change.
+        /// </summary>
+        private void dl645_updata_data_name()
+        {
+            if (comboBox_dl645_protocol.Text == "DL645-97")
+            {
+                // The first two characters of the combo text are read as a hex control code. Any
+                // item text must begin with two hex digits.
+                int ccode = int.Parse(comboBox_dl645_ccode97.Text.Substring(0, 2), NumberStyles.HexNumber);
+                switch (ccode)
+                {
+                    case 0x08:
+                        if (label_dl645_data_name.Text == "时钟设定") return;
+                        label_dl645_data_name.Text = "时钟设定";
+                        textBox_dl645_data.Text = "13 02 28 23 59 59";
+                        break;
+                    case 0x0a:
+                        if (label_dl645_data_name.Text == "表地址") return;
+                        label_dl645_data_name.Text = "表地址";
+                        textBox_dl645_data.Text = "00 00 00 00 00 01";
+                        break;
+                    case 0x0f:
+                        if (label_dl645_data_name.Text == "密码设定") return;
+                        label_dl645_data_name.Text = "密码设定";
+                        textBox_dl645_data.Text =  "00 11 22 33";
+                        break;
+                    case 0x0c:
+                        if (label_dl645_data_name.Text == "特征字") return;
+                        label_dl645_data_name.Text = "特征字";
+                        textBox_dl645_data.Text = "10";
+                        break;
+                    default:
+                        label_dl645_data_name.Text = "数  据";
+                        break;
+                }
+            }
+            else
+            {
+                int ccode = int.Parse(comboBox_dl645_ccode07.Text.Substring(0, 2), NumberStyles.HexNumber);
+                switch (ccode)
+                {
+                    case 0x08:
+                        if (label_dl645_data_name.Text == "时钟设定") return;
+                        label_dl645_data_name.Text = "时钟设定";
+                        textBox_dl645_data.Text = "13 02 28 23 59 59";
+                        break;
+                    // Code 0x11 covers several combo items, so the full item text decides which
+                    // label applies.
+                    case 0x11:
+                        if (comboBox_dl645_ccode07.Text == "11-读负荷记录")
+                        {
+                            if (label_dl645_data_name.Text == "块  数") return;
+                            label_dl645_data_name.Text = "块  数";
+                            textBox_dl645_data.Text = "00";
+                            break;
+                        }
+                        if (comboBox_dl645_ccode07.Text == "11-读负荷记录+")
+                        {
+                            if (label_dl645_data_name.Text == "块数,时") return;
+                            label_dl645_data_name.Text = "块数,时";
+                            textBox_dl645_data.Text = "01,13 01 20 12 00";
+                        }
+                        else label_dl645_data_name.Text = "数  据";
+                        break;
+                    case 0x15:
+                        if (label_dl645_data_name.Text == "表地址") return;
+                        label_dl645_data_name.Text = "表地址";
+                        textBox_dl645_data.Text = "00 00 00 00 00 01";
+                        break;
+                    case 0x18:
+                        if (label_dl645_data_name.Text == "密码设定") return;
+                        label_dl645_data_name.Text = "密码设定";
+                        textBox_dl645_data.Text = "00 11 22 33";
+                        break;
+                    case 0x17:
+                        if (label_dl645_data_name.Text == "特征字") return;
+                        label_dl645_data_name.Text = "特征字";
+                        textBox_dl645_data.Text = "10";
+                        break;
+                    default:
+                        label_dl645_data_name.Text = "数  据";
+                        break;
+                }
+            }
+        }
+        private void comboBox_dl645_protocol_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // Switching protocol resets the DI to a default and limits it to 4 hex characters for
+            // 97 or 8 for 07. The label and frame are then rebuilt.
+            if (comboBox_dl645_protocol.Text == "DL645-97")
+            {
+                comboBox_dl645_ccode07.Visible = false;
+                comboBox_dl645_ccode97.Visible = true;
+                textBox_dl645_di.Text = "9010";
+                textBox_dl645_di.MaxLength = 4;
+            }
+            else
+            {
+                comboBox_dl645_ccode07.Visible = true;
+                comboBox_dl645_ccode97.Visible = false;
+                textBox_dl645_di.Text = "00010000";
+                textBox_dl645_di.MaxLength = 8; 
+            }
+            dl645_updata_data_name();
+            dl645_generate_frame();
+        }
+       
+        private void comboBox_dl645_precode_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            dl645_generate_frame();
+        }
+        private void checkBox_dl645_broadcast_CheckedChanged(object sender, EventArgs e)
+        {
+            bool check = true;
+            if (checkBox_dl645_broadcast.Checked == check)
+            {
+                textBox_dl645_addr.Enabled = false;
+            }
+            else
+            {
+                textBox_dl645_addr.Enabled = true;
+            }
+            dl645_generate_frame();
+        }
+        private void textBox_dl645_addr_TextChanged(object sender, EventArgs e)
+        {
+            dl645_generate_frame();
+        }
+        private void comboBox_dl645_ccode07_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            dl645_updata_data_name();
+            dl645_generate_frame();
+        }
+        private void textBox_dl645_di_TextChanged(object sender, EventArgs e)
+        {
+            dl645_generate_frame();
+        }
+        private void textBox_dl645_pw_TextChanged(object sender, EventArgs e)
+        {
+            dl645_generate_frame();
+        }
+        private void textBox_dl645_data_TextChanged(object sender, EventArgs e)
+        {
+            dl645_generate_frame();
+        }
+        private void comboBox_dl645_ccode97_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            dl645_updata_data_name();
+            dl645_generate_frame();
+        }
+        /// <summary>
+        /// While the button reads "Send", a click sends once and, with a non-zero period in ms,
+        /// starts periodic sending. In any other state the click stops the periodic timer.
+        /// </summary>
+        private void button_dl645_send_Click(object sender, EventArgs e)
+        {
+            bool check = true;
+            int tx;
+            string tempstr = null;
+            int mlen;
+            Exception exp=null;
+            byte[] buffer = null;
+            buffer = null;
+            tempstr = null;
+            if (button_dl645_send.Text == "Send")
+            {
+                tempstr = textBox_dl645_sendcyc.Text; 
+                tx = 0; 
+                // An empty period means a single send. Non-numeric text makes int.Parse throw.
+                if (tempstr != "")
+                { tx = int.Parse(tempstr); }
+                if (tx != 0)
+                {
+                    timer_dl645_send.Interval = tx;
+                    timer_dl645_send.Enabled = true;
+                    timer_dl645_send.Start();
+                    button_dl645_send.Text = "Timed";
+                }
+                if (checkBox_dl645_autoclear.Checked == check)
+                {
+                    richTextBox_dl645_out.Clear();
+                }
+
+
+                mlen = 0;
+                buffer = new byte[1024];
+                mlen = get_hex_form_str(textBox_dl645_frame.Text, buffer);
+                tx = 0;
+                // The frame text is parsed as hex and written as is. Only bytes actually written
+                // are added to the UART Tx count, but the DL645 Tx count always grows by 1.
+                if (serialPort1.IsOpen == check)
+                {
+                    try
+                    {
+                        this.serialPort1.Write(buffer, (int)0, (int)mlen);
+                    }
+                    catch (Exception E)
+                    {
+                        exp = E;
+                        exp = exp;
+                    }
+                    tx = mlen;
+                }
+                richTextBox_dl645_out.AppendText("\r\n" + "Dl645 Send->" + textBox_dl645_frame.Text);
+                if (checkBox_dl645_scroll.Checked == check)
+                {
+                    richTextBox_dl645_out.ScrollToCaret();
+                }
+                tempstr = label_uart_tx.Text;
+                tx = int.Parse(tempstr.Remove(0, 3)) + tx;
+                label_uart_tx.Text = "Tx:" + tx.ToString();
+                tx = int.Parse(label_dl645_tx.Text.Remove(0, 3)) + 1;
+                label_dl645_tx.Text = "Tx:" + tx.ToString();
+
+                // Arms the no-response timer after every manual send. The periodic path skips
+                // broadcast time-set, which gets no reply.
+                timer_dl645_response.Enabled = true;
+                timer_dl645_response.Start();
+            }
+            else
+            {
+                timer_dl645_send.Stop();
+                timer_dl645_send.Enabled = false;
+                button_dl645_send.BackColor = SystemColors.Control;
+                button_dl645_send.Text = "Send"; 
+            }
+        }
+        private void timer_dl645_send_Tick(object sender, EventArgs e)
+        {
+            bool check = true;
+            int tx;
+            Exception exp = null;
+            byte[] buffer = null;
+            exp = null;
+            string tempstr = null;
+            if (button_dl645_send.BackColor == SystemColors.Control) button_dl645_send.BackColor = Color.Lime;
+            else button_dl645_send.BackColor = SystemColors.Control;
+
+            if (checkBox_dl645_autoclear.Checked == check)
+            {
+                richTextBox_dl645_out.Clear();
+            }
+
+            int mlen = 0;
+            
+            buffer = new byte[1024];
+            mlen = get_hex_form_str(textBox_dl645_frame.Text, buffer);
+
+            tx = 0;
+            if (serialPort1.IsOpen == check)
+            {
+                try
+                {
+                    this.serialPort1.Write(buffer, (int)0, (int)mlen);
+                }
+                catch (Exception E)
+                {
+                    exp = E;
+                    exp = exp;
+                }
+                tx = mlen;
+            }
+            richTextBox_dl645_out.AppendText("\r\n" + "Dl645 Send->" + textBox_dl645_frame.Text);
+            if (checkBox_dl645_scroll.Checked == check)
+            {
+                richTextBox_dl645_out.ScrollToCaret();
+            }
+            tempstr = label_uart_tx.Text;
+            tx = int.Parse(tempstr.Remove(0, 3)) + tx;
+            label_uart_tx.Text = "Tx:" + tx.ToString();
+            tx = int.Parse(label_dl645_tx.Text.Remove(0, 3)) + 1;
+            label_dl645_tx.Text = "Tx:" + tx.ToString();
+            // The empty branches exclude the broadcast time-set commands for both protocols, so
+            // only the else branch arms the response timer.
+            if ((comboBox_dl645_protocol.Text == "DL645-97") && (comboBox_dl645_ccode97.Text == "08-广播校时")) { }
+            else if ((comboBox_dl645_protocol.Text == "DL645-07") && (comboBox_dl645_ccode07.Text == "08-广播校时"))
+            { }
+            else
+            {
+                timer_dl645_response.Enabled = true;
+                timer_dl645_response.Start();
+            }
+        }
+        /// <summary>
+        /// One-shot: the timer stops before the message box, so the modal dialog does not let
+        /// further ticks queue further boxes.
+        /// </summary>
+        private void timer_dl645_response_Tick(object sender, EventArgs e)
+        {
+            timer_dl645_response.Stop();
+            timer_dl645_response.Enabled = false;
+            MessageBox.Show("Response Tineout", "DL645_Info", MessageBoxButtons.OK,
+                            MessageBoxIcon.Information);
+
+        }
+        private void button_dl645_save_Click(object sender, EventArgs e)
+        {
+            saveFileDialog1.Filter = "txt files (*.txt)|*.txt";
+            saveFileDialog1.FilterIndex = 2;
+            saveFileDialog1.RestoreDirectory = true;
+            if (saveFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            {
+                richTextBox_dl645_out.SaveFile(saveFileDialog1.FileName, RichTextBoxStreamType.PlainText);
+            }
+        }
+        private void label_dl645_tx_Click(object sender, EventArgs e)
+        {
+            label_dl645_tx.Text = "Tx:0"; 
+        }
+        private void label_dl645_rx_Click(object sender, EventArgs e)
+        {
+            label_dl645_rx.Text = "Rx:0"; 
+        }
+        private void label_dl645_err_Click(object sender, EventArgs e)
+        {
+            label_dl645_err.Text = "Err:0"; 
+        }
+        private void button_dl645_clear_Click(object sender, EventArgs e)
+        {
+            richTextBox_dl645_out.Clear();
+            label_dl645_tx.Text = "Tx:0";
+            label_dl645_rx.Text = "Rx:0";
+            label_dl645_err.Text = "Err:0";
+        }
+    }
+
+
+    public partial class Form1
+    { 
+        /// <summary>
+        /// Splits the text into runs of hex digits, and any other character acts as a separator.
+        /// Slot 0 holds the count and the IDs start at slot 1. For "100, 7FF" the result is [2,
+        /// 0x100, 0x7FF].
+        /// </summary>
+        private void checkBox_can_filter_CheckedChanged(object sender, EventArgs e)
+        {
+            bool check = true;
+            if (checkBox_can_filter.Checked == check)
+            {
+                string str = textBox_can_filter_id.Text;
+                int st,state=0;
+                int ss = 0;
+                int i;
+                st = 0;
+                can_filter_id[0] = 0;
+                // Parsing stops once the count passes 30, so up to 31 IDs are stored and the array
+                // needs at least 32 slots. A run still open at that point is dropped, because
+                // state 1 is then finished by the code after the loop.
+                for (i = 0; i < str.Length && can_filter_id[0] <= 30; i++)
+                {
+                    switch (state)
+                    {
+                        case 0:
+                            if (str[i] >= '0' && str[i] <= '9' ||
+                                str[i] >= 'a' && str[i] <= 'f' ||
+                                        str[i] >= 'A' && str[i] <= 'F')
+                            {
+                                state = 1;
+                                ss = i;
+                                st = 1;
+                            }
+                            break;
+                        case 1:
+                            if (
+                                !(str[i] >= '0' && str[i] <= '9' ||
+                                str[i] >= 'a' && str[i] <= 'f' ||
+                                        str[i] >= 'A' && str[i] <= 'F'))
+                            {
+                                // st counts the characters of the current run. It starts at 1 on
+                                // the first digit and grows once per following character.
+                                can_filter_id[(int)(can_filter_id[0]) + 1] = (uint)int.Parse(str.Substring(ss, st), NumberStyles.HexNumber);
+                                state = 0;
+                                can_filter_id[0] = can_filter_id[0] + 1;
+                            }
+                            st++;
+                            break;
+                    }
+                }
+                // Stores a run that reaches the end of the string without a separator after it.
+                if (state == 1)
+                {
+                    can_filter_id[(int)(can_filter_id[0]) + 1] = (uint)int.Parse(str.Substring(ss, st), NumberStyles.HexNumber);
+                    can_filter_id[0] = can_filter_id[0] + 1;
+                }
+                textBox_can_filter_id.Enabled = false;
+            }
+            else
+            {
+                can_filter_id[0] = 0;
+                textBox_can_filter_id.Enabled = true;
+            }
+        }
+    }
+
+    public partial class Form1
+    {
+        /// <summary>
+        /// mf runs in a try so that base.Dispose(true) still runs if it throws.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                try
+                {
+                    mf();
+                }
+                finally
+                {
+                    base.Dispose(true);
+                }
+            }
+            else
+            {
+                base.Dispose(false);
+            }
+        }
+
+        public delegate void RegInvoke(Socket s);
+        public delegate void TheadInvoke(Socket s, byte[] buffer, int[] num);
+        public delegate void GetConfigInvoke(byte[] buffer);
+        public delegate void MethodInvoke();
+
+    }
+
+}
