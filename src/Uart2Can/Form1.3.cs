@@ -1173,6 +1173,126 @@ namespace Uart2Can
             }
         }
 
+        /// <summary>
+        /// Runs on the UI thread: reads what the port holds, counts and shows it, applies the
+        /// keyword, then hands the same bytes to the adapter, Modbus and DL645 receive code.
+        /// </summary>
+        private void uart_recv_thread()
+        {
+            byte[] buffer;
+            byte[] kw;
+            int n, i, start;
+            string str, keyword;
+
+            if (serialPort1.IsOpen == false)
+                return;
+
+            try
+            {
+                n = serialPort1.BytesToRead;
+                if (n == 0)
+                    return;
+                buffer = new byte[n];
+                n = serialPort1.Read(buffer, 0, n);
+            }
+            catch (Exception)
+            {
+                return;
+            }
+
+            n = int.Parse(label_uart_rx.Text.Remove(0, 3)) + n;
+            label_uart_rx.Text = "Rx:" + n;
+            n = buffer.Length;
+
+            keyword = textBox_keyword.Text;
+            if (checkBox_uart_out_hex.Checked == true)
+            {
+                // Every byte shows as "XX ", so the keyword is turned into the same form and can
+                // only match on byte boundaries.
+                str = BitConverter.ToString(buffer, 0, n).Replace('-', ' ') + " ";
+                kw = new byte[1024];
+                i = get_hex_form_str(keyword, kw);
+                keyword = "";
+                if (i > 0)
+                    keyword = BitConverter.ToString(kw, 0, i).Replace('-', ' ') + " ";
+
+                if (keyword != "" && comboBox_keyword_action.Text == "atHead")
+                    str = str.Replace(keyword, "\n" + keyword);
+                else if (keyword != "" && comboBox_keyword_action.Text == "atTail")
+                    str = str.Replace(keyword, keyword + "\n");
+            }
+            else
+            {
+                str = serialPort1.Encoding.GetString(buffer, 0, n);
+            }
+
+            start = richTextBox_uart_out.TextLength;
+            richTextBox_uart_out.AppendText(str);
+
+            if (keyword != "" && comboBox_keyword_action.Text == "Mark")
+            {
+                for (i = str.IndexOf(keyword); i >= 0; i = str.IndexOf(keyword, i + keyword.Length))
+                {
+                    richTextBox_uart_out.Select(start + i, keyword.Length);
+                    richTextBox_uart_out.SelectionColor = Color.Red;
+                }
+                richTextBox_uart_out.Select(richTextBox_uart_out.TextLength, 0);
+                richTextBox_uart_out.SelectionColor = richTextBox_uart_out.ForeColor;
+            }
+
+            if (checkBox_uart_out_scroll.Checked == true)
+            {
+                richTextBox_uart_out.SelectionStart = richTextBox_uart_out.TextLength;
+                richTextBox_uart_out.ScrollToCaret();
+            }
+
+            can_recv(buffer, n);
+            lin_recv(buffer, n);
+            if ((comboBox_mb_if.Text == "SerialRTU") || (comboBox_mb_if.Text == "SerialAscii"))
+            {
+                mb_recv(buffer, n);
+            }
+            dl645_recv(buffer, n);
+        }
+
+        /// <summary>Adapter receive state for the CAN tab; can_filter_id holds the count in slot 0.</summary>
+        private void can_recv_init()
+        {
+            can_state = 0;
+            can_rp = 0;
+            can_rlen = 0;
+            can_buff = new byte[1024];
+            can_filter_id = new uint[64];
+        }
+
+        /// <summary>Adapter receive state for the LIN tab; lin_filter_id holds the count in slot 65.</summary>
+        private void lin_recv_init()
+        {
+            lin_state = 0;
+            lin_rp = 0;
+            lin_rlen = 0;
+            lin_buff = new byte[1024];
+            lin_filter_id = new byte[66];
+        }
+
+        /// <summary>Modbus serial reply buffer: mb_rlen bytes collected, mb_rp quiet ticks.</summary>
+        private void mb_recv_init()
+        {
+            mb_rp = 0;
+            mb_rlen = 0;
+            mb_buff = new byte[1024];
+        }
+
+        /// <summary>DL645 receive state: dl_rp bytes of the frame so far, dl_rlen its full length.</summary>
+        private void dl645_recv_init()
+        {
+            dl_state = 0;
+            dl_rp = 0;
+            dl_rlen = 0;
+            dl_buff = new byte[1024];
+            dl_printf_head = 0;
+        }
+
         /// <summary>Gets the hex form string.</summary>
         /// <param name="str">The string.</param>
         /// <param name="ret_hex">The ret_hex.</param>

@@ -10,85 +10,6 @@ namespace Uart2Can
 {
 	public partial class Form1 : System.Windows.Forms.Form
 	{
-		private System.Windows.Forms.Button openbutton;
-		private System.Windows.Forms.ComboBox uartbps;
-		private System.IO.Ports.SerialPort serialPort1;
-		private System.Windows.Forms.ComboBox uartcheck;
-		private System.Windows.Forms.ComboBox uartseclect;
-		private System.Windows.Forms.ComboBox uartbits;
-		private System.Windows.Forms.ComboBox uartstop;
-		private System.Windows.Forms.RichTextBox richTextBox_uart_out;
-		private System.Windows.Forms.ListView listView_can_out;
-		private System.Windows.Forms.TextBox textBox_sendcyc;
-		private System.Windows.Forms.CheckBox checkBox_uart_hex;
-		private System.Windows.Forms.Button button_uart_send;
-		private System.Windows.Forms.TextBox textBox_uart_send;
-		private System.Windows.Forms.Label label_uart_rx;
-		private System.Windows.Forms.Label label_uart_tx;
-		private System.Windows.Forms.CheckBox checkBox_newline;
-		private System.Windows.Forms.Label label_can_rx;
-		private System.Windows.Forms.Label label_can_tx;
-		private System.Windows.Forms.CheckBox checkBox_rts;
-		private System.Windows.Forms.Timer timer_uart_send;
-		private System.Windows.Forms.CheckBox checkBox_dtr;
-		private System.Windows.Forms.SaveFileDialog saveFileDialog1;
-		private System.Windows.Forms.Button button_can_send;
-		private System.Windows.Forms.Button button_can_link;
-		private System.Windows.Forms.Button button_filter_id_add;
-		private System.Windows.Forms.ComboBox comboBox_can_filer_mode;
-		private System.Windows.Forms.Button button_filter_id_del;
-		private System.Windows.Forms.ColumnHeader No;
-		private System.Windows.Forms.ColumnHeader Dir;
-		private System.Windows.Forms.ColumnHeader Ch;
-		private System.Windows.Forms.ColumnHeader Time;
-		private System.Windows.Forms.ColumnHeader ID;
-		private System.Windows.Forms.ColumnHeader Type;
-		private System.Windows.Forms.ColumnHeader Length;
-		private System.Windows.Forms.ColumnHeader Data;
-		private System.Windows.Forms.Timer timer_can_link;
-		private System.Windows.Forms.Button button_fsend0;
-		private System.Windows.Forms.Button button_fsend1;
-		private System.Windows.Forms.Button button_fsend5;
-		private System.Windows.Forms.Button button_fsend4;
-		private System.Windows.Forms.Button button_fsend3;
-		private System.Windows.Forms.Button button_fsend2;
-		private System.Windows.Forms.Button button_fsend20;
-		private System.Windows.Forms.Button button_fsend19;
-		private System.Windows.Forms.Button button_fsend18;
-		private System.Windows.Forms.Button button_fsend17;
-		private System.Windows.Forms.Button button_fsend16;
-		private System.Windows.Forms.Button button_fsend15;
-		private System.Windows.Forms.Button button_fsend14;
-		private System.Windows.Forms.Button button_fsend13;
-		private System.Windows.Forms.Button button_fsend12;
-		private System.Windows.Forms.Button button_fsend11;
-		private System.Windows.Forms.Button button_fsend10;
-		private System.Windows.Forms.Button button_fsend9;
-		private System.Windows.Forms.Button button_fsend8;
-		private System.Windows.Forms.Button button_fsend7;
-		private System.Windows.Forms.Button button_fsend6;
-		private System.Windows.Forms.Button Button_FT;
-		private System.Windows.Forms.Timer timer_fav_send;
-		private System.Windows.Forms.Button button_fsend21;
-		private System.Windows.Forms.Button button_fsend24;
-		private System.Windows.Forms.Button button_fsend23;
-		private System.Windows.Forms.Button button_fsend22;
-		private System.Windows.Forms.ComboBox comboBox_mb_if;
-		private System.Windows.Forms.Button button_mb_read;
-		private System.Windows.Forms.Button button_mb_write;
-		private System.Windows.Forms.Timer timer_mb_read;
-		private System.Windows.Forms.TextBox textBox_uart_send_hex;
-		private System.Windows.Forms.CheckBox checkBox_lin_version;
-		private System.Windows.Forms.CheckBox checkBox_lin_master;
-		private System.Windows.Forms.Button button_lin_link;
-		private System.Windows.Forms.Button button_lin_mstart;
-		private System.Windows.Forms.Button button_slave_upload;
-		private System.Windows.Forms.CheckBox checkBox_lin_set_length;
-		private System.Windows.Forms.Timer timer_lin_link;
-		private System.Windows.Forms.Timer timer_lin_ms_head;
-		private System.Windows.Forms.Button button_dl645_send;
-		private System.Windows.Forms.Timer timer_dl645_send;
-		private System.Windows.Forms.Timer timer_can_send;
 
 		/// <summary>
 		/// openbutton's text is the port state: "Open" means closed and "Close" means open, and the
@@ -981,6 +902,284 @@ namespace Uart2Can
 
 			// Returns focus to the CAN send button after the mode frame is written.
 			button_can_send.Focus();
+		}
+
+		/// <summary>
+		/// The button text is the state, as for the UART send: "Send" sends once and, with a
+		/// non-zero cycle in ms, starts timer_can_send and shows "Timed"; any other text stops it.
+		/// </summary>
+		private void button_can_send_Click(object sender, System.EventArgs e)
+		{
+			int send_cyc;
+			string sd;
+
+			if(button_can_send.Text == "Send")
+			{
+				send_cyc = 0;
+				sd = this.textBox_can_send_cyc.Text;
+
+				if(sd != "")
+				{
+					send_cyc = int.Parse(sd);
+				}
+
+				if(send_cyc != 0)
+				{
+					timer_can_send.Interval = send_cyc;
+					timer_can_send.Enabled = true;
+					timer_can_send.Start();
+
+					button_can_send.Text = "Timed";
+				}
+				can_send_frame();
+			}
+			else
+			{
+				timer_can_send.Stop();
+				timer_can_send.Enabled = false;
+
+				button_can_send.BackColor = System.Drawing.SystemColors.Control;
+				button_can_send.Text = "Send";
+			}
+		}
+
+		private void timer_can_send_Tick(object sender, System.EventArgs e)
+		{
+			if(button_can_send.BackColor == System.Drawing.SystemColors.Control)
+			{
+				button_can_send.BackColor = Color.Lime;        //改变颜色，产生闪烁效果
+			}
+			else
+			{
+				button_can_send.BackColor = System.Drawing.SystemColors.Control;
+			}
+			can_send_frame();
+		}
+
+		/// <summary>
+		/// CAN transmit frame: 68, LEN (2 bytes, low first), 01, channel 0, type, ID (4 bytes, low
+		/// first), DLC, data, sum, 16. LEN counts the command byte and the payload, and the sum is
+		/// the 8-bit sum of every byte before it. An unknown Frame text is sent as STD_DAT.
+		/// </summary>
+		private void can_send_frame()
+		{
+			string[] types = { "STD_DAT", "EXT_DAT", "STD_RMT", "EXT_RMT" };
+			Byte[] data = new Byte[1024];
+			Byte[] SendDataBuffer = new Byte[32];
+			int type, n, data_len, i;
+			uint id, send_id;
+
+			type = Array.IndexOf(types, comboBox_can_send_frame.Text);
+			if(type < 0)
+			{
+				type = 0;
+			}
+			send_id = uint.Parse(textBox_can_send_id.Text, System.Globalization.NumberStyles.HexNumber);
+			// Odd types are extended frames with a 29-bit ID; the others carry 11 bits.
+			if((type & 1) == 1)
+			{
+				id = send_id & 0x1fffffff;
+			}
+			else
+			{
+				id = send_id & 0x7ff;
+			}
+			// Remote frames carry no data.
+			n = 0;
+			if(type < 2)
+			{
+				n = Math.Min(get_hex_form_str(textBox_can_send_data.Text, data), 8);
+			}
+
+			SendDataBuffer[0] = (byte)0x68;
+			SendDataBuffer[1] = (byte)(8 + n);
+			SendDataBuffer[2] = (byte)0x00;
+			SendDataBuffer[3] = (byte)0x01;
+			SendDataBuffer[4] = (byte)0x00;
+			SendDataBuffer[5] = (byte)type;
+			SendDataBuffer[6] = (byte)(id & 0xff);
+			SendDataBuffer[7] = (byte)((id >> 8) & 0xff);
+			SendDataBuffer[8] = (byte)((id >> 16) & 0xff);
+			SendDataBuffer[9] = (byte)((id >> 24) & 0xff);
+			SendDataBuffer[10] = (byte)n;
+			Array.Copy(data, 0, SendDataBuffer, 11, n);
+
+			data_len = 11 + n;
+			for(i = 0; i < data_len; i++)
+			{
+				SendDataBuffer[data_len] += SendDataBuffer[i];
+			}
+			SendDataBuffer[data_len + 1] = (byte)0x16;
+			data_len = data_len + 2;
+
+			if(serialPort1.IsOpen == true)
+			{
+				try
+				{
+					serialPort1.Write(SendDataBuffer, 0, data_len);
+				}
+				catch(System.Exception)
+				{
+				}
+
+				data_len = int.Parse(label_uart_tx.Text.Remove(0,3)) + data_len;
+				label_uart_tx.Text = "Tx:" + data_len;
+				data_len = int.Parse(label_can_tx.Text.Remove(0,3)) + 1;
+				label_can_tx.Text = "Tx:" + data_len;
+			}
+
+			if(checkBox_can_id_add.Checked == true)
+			{
+				textBox_can_send_id.Text = (send_id + 1).ToString("X");
+			}
+		}
+
+		/// <summary>
+		/// Collects one adapter frame (68, LEN low, LEN high, CMD, payload, sum, 16) a byte at a
+		/// time into buff. state 0 waits for the 68; rlen is the whole length, LEN + 5, once the
+		/// two length bytes are in. Returns true when a frame is complete and its sum and end byte
+		/// hold; a frame that fails is dropped.
+		/// </summary>
+		private bool adapter_frame_recv(byte b, ref ulong state, ref ulong rp, ref ulong rlen, byte[] buff)
+		{
+			byte sum = 0;
+
+			if(state == 0)
+			{
+				if(b != 0x68)
+				{
+					return false;
+				}
+				state = 1;
+				rp = 0;
+				rlen = 0;
+			}
+			buff[rp++] = b;
+			if(rp == 3)
+			{
+				rlen = (ulong)(buff[1] | (buff[2] << 8)) + 5;
+				if(rlen > (ulong)buff.Length)
+				{
+					state = 0;
+					return false;
+				}
+			}
+			if(rp < 3 || rp < rlen)
+			{
+				return false;
+			}
+			state = 0;
+			for(ulong i = 0; i < rlen - 2; i++)
+			{
+				sum += buff[i];
+			}
+			return (sum == buff[rlen - 2]) && (buff[rlen - 1] == 0x16);
+		}
+
+		/// <summary>
+		/// Shows one reported frame in list: cols are Dir, Ch, Time, ID, Type or E-Code, Len, Data.
+		/// With once checked a row that already holds the ID is updated in place; otherwise a new
+		/// row is added. Scroll keeps the row in view.
+		/// </summary>
+		private void adapter_show_row(ListView list, bool once, bool scroll, string[] cols)
+		{
+			ListViewItem item = null;
+			int i;
+
+			if(once == true)
+			{
+				for(i = 0; i < list.Items.Count; i++)
+				{
+					if(list.Items[i].SubItems[4].Text == cols[3])
+					{
+						item = list.Items[i];
+						break;
+					}
+				}
+			}
+			if(item == null)
+			{
+				item = new ListViewItem((list.Items.Count + 1).ToString());
+				for(i = 0; i < cols.Length; i++)
+				{
+					item.SubItems.Add(cols[i]);
+				}
+				list.Items.Add(item);
+			}
+			else
+			{
+				for(i = 0; i < cols.Length; i++)
+				{
+					item.SubItems[i + 1].Text = cols[i];
+				}
+			}
+			if(scroll == true)
+			{
+				item.EnsureVisible();
+			}
+		}
+
+		/// <summary>
+		/// Adapter frames for the CAN tab: 41 is the link reply, 81 a CAN report (ch, dir, time in
+		/// ms, type, ID, DLC, data).
+		/// </summary>
+		private void can_recv(byte[] buffer, int n)
+		{
+			string[] types = { "STD_DAT", "EXT_DAT", "STD_RMT", "EXT_RMT" };
+			string[] cols;
+			uint id;
+			int i, j, len, type;
+			bool pass;
+
+			for(i = 0; i < n; i++)
+			{
+				if(adapter_frame_recv(buffer[i], ref can_state, ref can_rp, ref can_rlen, can_buff) == false)
+				{
+					continue;
+				}
+
+				if(can_buff[3] == 0x41 && button_can_link.Text.StartsWith("Link."))
+				{
+					timer_can_link.Stop();
+					timer_can_link.Enabled = false;
+					button_can_link.BackColor = Color.Lime;
+					button_can_link.Text = "Linked";
+					button_filter_id_add.Enabled = true;
+					button_filter_id_del.Enabled = true;
+					button_can_send.Enabled = true;
+				}
+				else if(can_buff[3] == 0x81 && can_rlen >= 18)
+				{
+					label_can_rx.Text = "Rx:" + (int.Parse(label_can_rx.Text.Remove(0,3)) + 1);
+
+					type = can_buff[10];
+					id = BitConverter.ToUInt32(can_buff, 11);
+					len = Math.Min(can_buff[15], (int)can_rlen - 18);
+
+					pass = (can_filter_id[0] == 0);
+					for(j = 1; j <= can_filter_id[0]; j++)
+					{
+						if(can_filter_id[j] == id)
+						{
+							pass = true;
+						}
+					}
+					if(pass == false)
+					{
+						continue;
+					}
+
+					cols = new string[7];
+					cols[0] = (can_buff[5] == 0) ? "Rx" : "Tx";
+					cols[1] = can_buff[4].ToString();
+					cols[2] = BitConverter.ToUInt32(can_buff, 6).ToString();
+					cols[3] = ((type & 1) == 1) ? id.ToString("X8") : id.ToString("X3");
+					cols[4] = (type < 4) ? types[type] : type.ToString();
+					cols[5] = can_buff[15].ToString();
+					cols[6] = BitConverter.ToString(can_buff, 16, len).Replace('-', ' ');
+					adapter_show_row(listView_can_out, checkBox_can_once.Checked, checkBox_can_out_scroll.Checked, cols);
+				}
+			}
 		}
 	}
 }

@@ -2,7 +2,10 @@ using System;
 using System.Diagnostics;
 using System.Windows.Forms;
 using System.IO.Ports;
+using System.Net;
 using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 
 namespace Uart2Can
 {
@@ -537,6 +540,475 @@ namespace Uart2Can
             {
                 richTextBox_mbout.SaveFile(saveFileDialog1.FileName, RichTextBoxStreamType.PlainText);
             }
+        }
+
+        /// <summary>
+        /// Read request (01-04): function from the first two digits of the read Func box, then
+        /// the start address and length of the read boxes.
+        /// </summary>
+        private void mb_send_read_msg()
+        {
+            byte[] pdu = new byte[5];
+            int addr, length;
+
+            addr = Int32.Parse(textBox_mb_read_addr.Text);
+            length = Int32.Parse(textBox_mb_read_length.Text);
+            pdu[0] = (byte)Int32.Parse(comboBox_mb_read_func.Text.Substring(0, 2));
+            pdu[1] = (byte)(addr >> 8);
+            pdu[2] = (byte)addr;
+            pdu[3] = (byte)(length >> 8);
+            pdu[4] = (byte)length;
+            mb_send_frame(pdu, 5);
+        }
+
+        /// <summary>
+        /// Write request from the write boxes and the rows of the write list: coils by their
+        /// checkboxes, registers by the text after "= " in the Write style, 22 by its four 8-bit
+        /// mask rows. 23 reads with the read boxes in the same request.
+        /// </summary>
+        private void button_mb_write_Click(object sender, System.EventArgs e)
+        {
+            byte[] pdu = new byte[300];
+            int func, addr, length, n, i, value;
+            int[] mask = new int[4];
+
+            func = Int32.Parse(comboBox_mb_write_func.Text.Substring(0, 2));
+            addr = Int32.Parse(textBox_mb_write_addr.Text);
+            length = listView_mb_write_list.Items.Count;
+            pdu[0] = (byte)func;
+            n = 1;
+            if (func == 23)
+            {
+                value = Int32.Parse(textBox_mb_read_addr.Text);
+                pdu[n++] = (byte)(value >> 8);
+                pdu[n++] = (byte)value;
+                value = Int32.Parse(textBox_mb_read_length.Text);
+                pdu[n++] = (byte)(value >> 8);
+                pdu[n++] = (byte)value;
+            }
+            pdu[n++] = (byte)(addr >> 8);
+            pdu[n++] = (byte)addr;
+
+            switch (func)
+            {
+                case 05:
+                    pdu[n++] = (byte)(listView_mb_write_list.Items[0].Checked ? 0xFF : 0x00);
+                    pdu[n++] = 0x00;
+                    break;
+                case 06:
+                    value = mb_write_value(listView_mb_write_list.Items[0].Text, comboBox_mb_write_style.Text);
+                    if (value < 0) return;
+                    pdu[n++] = (byte)(value >> 8);
+                    pdu[n++] = (byte)value;
+                    break;
+                case 15:
+                    pdu[n++] = (byte)(length >> 8);
+                    pdu[n++] = (byte)length;
+                    pdu[n++] = (byte)((length + 7) / 8);
+                    for (i = 0; i < length; i++)
+                    {
+                        if (listView_mb_write_list.Items[i].Checked == true)
+                            pdu[n + i / 8] |= (byte)(1 << (i % 8));
+                    }
+                    n += (length + 7) / 8;
+                    break;
+                case 16:
+                case 23:
+                    pdu[n++] = (byte)(length >> 8);
+                    pdu[n++] = (byte)length;
+                    pdu[n++] = (byte)(length * 2);
+                    for (i = 0; i < length; i++)
+                    {
+                        value = mb_write_value(listView_mb_write_list.Items[i].Text, comboBox_mb_write_style.Text);
+                        if (value < 0) return;
+                        pdu[n++] = (byte)(value >> 8);
+                        pdu[n++] = (byte)value;
+                    }
+                    break;
+                case 22:
+                    // And_Hi, And_Lo, Or_Hi, Or_Lo: each row one byte in binary.
+                    for (i = 0; i < 4; i++)
+                    {
+                        mask[i] = mb_write_value(listView_mb_write_list.Items[i].Text, "BIN");
+                        if (mask[i] < 0) return;
+                    }
+                    pdu[n++] = (byte)mask[0];
+                    pdu[n++] = (byte)mask[1];
+                    pdu[n++] = (byte)mask[2];
+                    pdu[n++] = (byte)mask[3];
+                    break;
+            }
+            mb_send_frame(pdu, n);
+        }
+
+        /// <summary>
+        /// The 16-bit value of a write-list row, in the formats the list is filled with: HEX
+        /// 0x0000, BIN 00000000 00000000, Char a,b, Uint8 001,002, Int8 001,-002, else 00000.
+        /// A value that does not parse is reported and gives -1.
+        /// </summary>
+        private int mb_write_value(string row, string style)
+        {
+            string str = row.Remove(0, 8);
+            string[] two = str.Split(',');
+
+            try
+            {
+                if (style == "HEX")
+                    return Convert.ToUInt16(str.Trim(), 16);
+                if (style == "BIN")
+                    return Convert.ToUInt16(str.Replace(" ", ""), 2);
+                if (style == "Char")
+                    return (byte)two[0].Trim()[0] << 8 | (byte)two[1].Trim()[0];
+                if (style == "Uint8")
+                    return Byte.Parse(two[0]) << 8 | Byte.Parse(two[1]);
+                if (style == "Int8")
+                    return (byte)SByte.Parse(two[0]) << 8 | (byte)SByte.Parse(two[1]);
+                if (style == "Int16")
+                    return (ushort)Int16.Parse(str);
+                return UInt16.Parse(str);
+            }
+            catch (Exception)
+            {
+                MessageBox.Show("Illegal Value: " + row, "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return -1;
+            }
+        }
+
+        /// <summary>
+        /// Frames unit + PDU for the chosen interface (RTU: CRC16 low byte first; Ascii: ':', hex
+        /// text, LRC, CR LF; TCP: MBAP header), writes it, shows it and starts the reply timeout.
+        /// </summary>
+        private void mb_send_frame(byte[] pdu, int n)
+        {
+            byte[] frame = new byte[600];
+            string text;
+            int len, i;
+            byte lrc;
+            ushort crc;
+            bool tcp = (comboBox_mb_if.Text == "TcpServer") || (comboBox_mb_if.Text == "TcpClient");
+
+            if (checkBox_mb_autoclear.Checked == true)
+            {
+                richTextBox_mbout.Clear();
+            }
+
+            if (tcp == true)
+            {
+                // The transaction id follows the Tx frame counter.
+                i = Int32.Parse(label_mb_tx.Text.Remove(0, 3));
+                frame[0] = (byte)(i >> 8);
+                frame[1] = (byte)i;
+                frame[2] = 0;
+                frame[3] = 0;
+                frame[4] = (byte)((n + 1) >> 8);
+                frame[5] = (byte)(n + 1);
+                frame[6] = (byte)Int32.Parse(textBox_mb_addr.Text);
+                Array.Copy(pdu, 0, frame, 7, n);
+                len = n + 7;
+                text = BitConverter.ToString(frame, 0, len).Replace('-', ' ');
+                try
+                {
+                    mb_tcp.Send(frame, len, SocketFlags.None);
+                }
+                catch (Exception)
+                {
+                }
+            }
+            else
+            {
+                frame[0] = (byte)Int32.Parse(textBox_mb_addr.Text);
+                Array.Copy(pdu, 0, frame, 1, n);
+                len = n + 1;
+                if (comboBox_mb_if.Text == "SerialAscii")
+                {
+                    lrc = 0;
+                    for (i = 0; i < len; i++)
+                    {
+                        lrc += frame[i];
+                    }
+                    frame[len++] = (byte)(-lrc);
+                    text = ":" + BitConverter.ToString(frame, 0, len).Replace("-", "");
+                    frame = Encoding.ASCII.GetBytes(text + "\r\n");
+                    len = frame.Length;
+                }
+                else
+                {
+                    crc = mb_crc16(frame, len);
+                    frame[len++] = (byte)crc;
+                    frame[len++] = (byte)(crc >> 8);
+                    text = BitConverter.ToString(frame, 0, len).Replace('-', ' ');
+                }
+                if (serialPort1.IsOpen == true)
+                {
+                    try
+                    {
+                        serialPort1.Write(frame, 0, len);
+                    }
+                    catch (Exception)
+                    {
+                    }
+                    len = Int32.Parse(label_uart_tx.Text.Remove(0, 3)) + len;
+                    label_uart_tx.Text = "Tx:" + len;
+                }
+            }
+
+            richTextBox_mbout.AppendText("\r\nSend->" + text);
+            label_mb_tx.Text = "Tx:" + (Int32.Parse(label_mb_tx.Text.Remove(0, 3)) + 1);
+
+            mb_rlen = 0;
+            timer_mb_response.Stop();
+            timer_mb_response.Enabled = true;
+            timer_mb_response.Start();
+        }
+
+        private ushort mb_crc16(byte[] buffer, int n)
+        {
+            ushort crc = 0xFFFF;
+            int i, j;
+
+            for (i = 0; i < n; i++)
+            {
+                crc ^= buffer[i];
+                for (j = 0; j < 8; j++)
+                {
+                    if ((crc & 1) != 0)
+                        crc = (ushort)((crc >> 1) ^ 0xA001);
+                    else
+                        crc = (ushort)(crc >> 1);
+                }
+            }
+            return crc;
+        }
+
+        /// <summary>
+        /// Serial bytes from uart_recv_thread. An Ascii reply ends at CR LF; an RTU reply ends when
+        /// timer_mb_35ms has seen the line quiet.
+        /// </summary>
+        private void mb_recv(byte[] buffer, int n)
+        {
+            int i, start;
+            byte[] frame;
+
+            for (i = 0; i < n && mb_rlen < (ulong)mb_buff.Length; i++)
+            {
+                mb_buff[mb_rlen++] = buffer[i];
+            }
+
+            if (comboBox_mb_if.Text == "SerialAscii")
+            {
+                if (mb_rlen < 2 || mb_buff[mb_rlen - 2] != '\r' || mb_buff[mb_rlen - 1] != '\n')
+                    return;
+                start = Array.IndexOf(mb_buff, (byte)':', 0, (int)mb_rlen);
+                if (start >= 0)
+                {
+                    string text = Encoding.ASCII.GetString(mb_buff, start, (int)mb_rlen - start - 2);
+                    richTextBox_mbout.AppendText("\r\nRecv<-" + text);
+                    frame = new byte[text.Length / 2];
+                    try
+                    {
+                        for (i = 0; i < frame.Length; i++)
+                        {
+                            frame[i] = Convert.ToByte(text.Substring(1 + 2 * i, 2), 16);
+                        }
+                        mb_reply(frame, 0, frame.Length - 1, frame.Length >= 3 && text.Length % 2 == 1 && mb_lrc_ok(frame));
+                    }
+                    catch (FormatException)
+                    {
+                        mb_reply(frame, 0, 0, false);
+                    }
+                }
+                mb_rlen = 0;
+            }
+            else
+            {
+                mb_rp = 0;
+                timer_mb_35ms.Enabled = true;
+                timer_mb_35ms.Start();
+            }
+        }
+
+        private bool mb_lrc_ok(byte[] frame)
+        {
+            byte sum = 0;
+
+            foreach (byte b in frame)
+            {
+                sum += b;
+            }
+            return sum == 0;
+        }
+
+        /// <summary>
+        /// Ends an RTU reply once the line has stayed quiet for a few ticks, then checks its CRC.
+        /// </summary>
+        private void timer_mb_35ms_Tick(object sender, System.EventArgs e)
+        {
+            mb_rp++;
+            if (mb_rp < 4)
+                return;
+
+            timer_mb_35ms.Stop();
+            timer_mb_35ms.Enabled = false;
+            if (mb_rlen == 0)
+                return;
+
+            richTextBox_mbout.AppendText("\r\nRecv<-" + BitConverter.ToString(mb_buff, 0, (int)mb_rlen).Replace('-', ' '));
+            mb_reply(mb_buff, 0, (int)mb_rlen - 2, mb_rlen >= 4 && mb_crc16(mb_buff, (int)mb_rlen) == 0);
+            mb_rlen = 0;
+        }
+
+        /// <summary>
+        /// A reply as unit, function, data at frame[start], n bytes; ok tells whether its CRC, LRC
+        /// or MBAP header held. Read replies (01-04, 23) show one value a line in the Display
+        /// style, addresses from the read boxes, plus one with Base(1).
+        /// </summary>
+        private void mb_reply(byte[] frame, int start, int n, bool ok)
+        {
+            int func, addr, count, i, value;
+            string line;
+
+            if (ok == false)
+            {
+                richTextBox_mbout.AppendText("\r\nCheck Error");
+                label_mb_err.Text = "Err:" + (Int32.Parse(label_mb_err.Text.Remove(0, 4)) + 1);
+                return;
+            }
+
+            timer_mb_response.Stop();
+            timer_mb_response.Enabled = false;
+
+            func = frame[start + 1];
+            if ((func & 0x80) != 0)
+            {
+                richTextBox_mbout.AppendText("\r\nException " + frame[start + 2].ToString("X2"));
+                label_mb_err.Text = "Err:" + (Int32.Parse(label_mb_err.Text.Remove(0, 4)) + 1);
+                return;
+            }
+            label_mb_rx.Text = "Rx:" + (Int32.Parse(label_mb_rx.Text.Remove(0, 3)) + 1);
+
+            if (func > 4 && func != 23)
+                return;
+
+            addr = Int32.Parse(textBox_mb_read_addr.Text);
+            if (checkBox_mb_addrbase.Checked == true)
+                addr++;
+            count = Math.Min(frame[start + 2], n - 3);
+            if (func <= 2)
+            {
+                for (i = 0; i < Int32.Parse(textBox_mb_read_length.Text) && i < count * 8; i++)
+                {
+                    value = (frame[start + 3 + i / 8] >> (i % 8)) & 1;
+                    richTextBox_mbout.AppendText(string.Format("\r\n{0:D5} = {1}", addr + i, value));
+                }
+                return;
+            }
+            for (i = 0; i < count / 2; i++)
+            {
+                byte hi = frame[start + 3 + 2 * i];
+                byte lo = frame[start + 4 + 2 * i];
+                value = hi << 8 | lo;
+                if (comboBox_mb_outstyle.Text == "HEX")
+                    line = "0x" + value.ToString("X4");
+                else if (comboBox_mb_outstyle.Text == "BIN")
+                    line = Convert.ToString(hi, 2).PadLeft(8, '0') + " " + Convert.ToString(lo, 2).PadLeft(8, '0');
+                else if (comboBox_mb_outstyle.Text == "Char")
+                    line = (char)hi + "," + (char)lo;
+                else if (comboBox_mb_outstyle.Text == "Uint8")
+                    line = hi.ToString("D3") + "," + lo.ToString("D3");
+                else if (comboBox_mb_outstyle.Text == "Int8")
+                    line = ((sbyte)hi).ToString("D3") + "," + ((sbyte)lo).ToString("D3");
+                else if (comboBox_mb_outstyle.Text == "Int16")
+                    line = ((short)value).ToString("D5");
+                else
+                    line = value.ToString("D5");
+                richTextBox_mbout.AppendText(string.Format("\r\n{0:D5} = ", addr + i) + line);
+            }
+        }
+
+        /// <summary>
+        /// Runs for the life of the form. Reads the interface setting; TcpClient connects to
+        /// IP:Port, TcpServer listens on Port and takes one connection. While linked, Read and
+        /// Write are enabled and every received block goes to mb_tcp_recv on the UI thread.
+        /// Closing the sockets (interface change, form close) ends the link and it starts over.
+        /// </summary>
+        private void mb_tcplink_thread()
+        {
+            byte[] config = new byte[512];
+            byte[] buffer = new byte[1024];
+            int[] num = new int[1];
+            string ip, port;
+            Socket s, link;
+
+            while (true)
+            {
+                link = null;
+                try
+                {
+                    this.Invoke(new GetConfigInvoke(mb_getconfig), config);
+                    ip = Encoding.ASCII.GetString(config, 0, Array.IndexOf(config, (byte)0));
+                    port = Encoding.ASCII.GetString(config, 128, Array.IndexOf(config, (byte)0, 128) - 128);
+
+                    if (config[256] == 1)
+                    {
+                        s = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                        this.Invoke(new RegInvoke(mb_regsiter_socket), s);
+                        s.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+                        s.Bind(new IPEndPoint(IPAddress.Any, Int32.Parse(port)));
+                        s.Listen(1);
+                        link = s.Accept();
+                        s.Close();
+                        mb_tcp = link;
+                    }
+                    else if (config[256] == 2)
+                    {
+                        link = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                        mb_tcp = link;
+                        link.Connect(IPAddress.Parse(ip), Int32.Parse(port));
+                    }
+                    else
+                    {
+                        Thread.Sleep(100);
+                        continue;
+                    }
+
+                    this.Invoke((MethodInvoke)delegate
+                    {
+                        button_mb_read.Enabled = true;
+                        button_mb_write.Enabled = true;
+                    });
+                    while ((num[0] = link.Receive(buffer)) > 0)
+                    {
+                        this.Invoke(new TheadInvoke(mb_tcp_recv), link, buffer, num);
+                    }
+                }
+                catch (Exception)
+                {
+                }
+
+                if (link != null)
+                {
+                    link.Close();
+                }
+                mb_tcp = null;
+                this.Invoke((MethodInvoke)delegate
+                {
+                    if (comboBox_mb_if.Text == "TcpServer" | comboBox_mb_if.Text == "TcpClient")
+                    {
+                        button_mb_read.Enabled = false;
+                        button_mb_write.Enabled = false;
+                    }
+                });
+                Thread.Sleep(500);
+            }
+        }
+
+        /// <summary>A block received on the TCP link: MBAP header, then unit, function, data.</summary>
+        private void mb_tcp_recv(Socket s, byte[] buffer, int[] num)
+        {
+            int n = num[0];
+
+            richTextBox_mbout.AppendText("\r\nRecv<-" + BitConverter.ToString(buffer, 0, n).Replace('-', ' '));
+            mb_reply(buffer, 6, n - 6, n >= 9 && buffer[2] == 0 && buffer[3] == 0 && (buffer[4] << 8 | buffer[5]) == n - 6);
         }
         #endregion
 

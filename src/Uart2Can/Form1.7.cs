@@ -321,6 +321,61 @@ namespace Uart2Can
                 textBox_lin_filter_id.Enabled = true;  
             }
         }
+
+        /// <summary>
+        /// Adapter frames for the LIN tab: 41 is the link reply, 91 a LIN report (ch, dir, time in
+        /// ms, ID, E-Code, length, data). E-Code 0 is a good frame, anything else an error.
+        /// </summary>
+        private void lin_recv(byte[] buffer, int n)
+        {
+            bool check = true;
+            string[] cols;
+            int i, j, len;
+            bool pass;
+
+            for (i = 0; i < n; i++)
+            {
+                if (adapter_frame_recv(buffer[i], ref lin_state, ref lin_rp, ref lin_rlen, lin_buff) == false) continue;
+
+                if (lin_buff[3] == 0x41 && button_lin_link.Text.StartsWith("Link."))
+                {
+                    timer_lin_link.Stop();
+                    timer_lin_link.Enabled = false;
+                    button_lin_link.BackColor = Color.Lime;
+                    button_lin_link.Text = "Linked";
+                    checkBox_lin_master.Enabled = check;
+                    checkBox_lin_version.Enabled = check;
+                    button_lin_mstart.Enabled = check;
+                    button_slave_upload.Enabled = check;
+                    checkBox_lin_set_length.Enabled = check;
+                }
+                else if (lin_buff[3] == 0x91 && lin_rlen >= 15)
+                {
+                    if (lin_buff[11] == 0)
+                        label_lin_rx.Text = "Rx:" + (int.Parse(label_lin_rx.Text.Remove(0, 3)) + 1);
+                    else
+                        label_lin_err.Text = "Err:" + (int.Parse(label_lin_err.Text.Remove(0, 4)) + 1);
+
+                    pass = (lin_filter_id[65] == 0);
+                    for (j = 0; j < lin_filter_id[65]; j++)
+                    {
+                        if (lin_filter_id[j] == lin_buff[10]) pass = true;
+                    }
+                    if (pass == false) continue;
+
+                    len = Math.Min(lin_buff[12], (int)lin_rlen - 15);
+                    cols = new string[7];
+                    cols[0] = (lin_buff[5] == 0) ? "Rx" : "Tx";
+                    cols[1] = lin_buff[4].ToString();
+                    cols[2] = BitConverter.ToUInt32(lin_buff, 6).ToString();
+                    cols[3] = lin_buff[10].ToString("X2");
+                    cols[4] = lin_buff[11].ToString("X2");
+                    cols[5] = lin_buff[12].ToString();
+                    cols[6] = BitConverter.ToString(lin_buff, 13, len).Replace('-', ' ');
+                    adapter_show_row(listView_lin_out, checkBox_lin_once.Checked, checkBox_lin_out_scroll.Checked, cols);
+                }
+            }
+        }
     }
     public partial class Form1
     {
@@ -651,6 +706,177 @@ namespace Uart2Can
             label_dl645_rx.Text = "Rx:0";
             label_dl645_err.Text = "Err:0";
         }
+
+        /// <summary>
+        /// Builds the request into textBox_dl645_frame: precode x FE, 68, address (12 BCD digits,
+        /// low byte first; 99 x 6 with Broadcast), 68, control code, length, data + 33h, CS, 16.
+        /// The data is what the code carries: D the DI (2 bytes for -97, 4 for -07), P the
+        /// password, X the data box; each low byte first. A field that does not parse leaves the
+        /// frame box as it was.
+        /// </summary>
+        private void dl645_generate_frame()
+        {
+            bool v97 = (comboBox_dl645_protocol.Text == "DL645-97");
+            byte[] frame = new byte[1024];
+            string ccode, addr, carry;
+            int code, n, i, head, lpos;
+            uint di;
+            byte cs;
+
+            try
+            {
+                ccode = v97 ? comboBox_dl645_ccode97.Text : comboBox_dl645_ccode07.Text;
+                code = int.Parse(ccode.Substring(0, 2), NumberStyles.HexNumber);
+                addr = textBox_dl645_addr.Text.PadLeft(12, '0');
+                if (checkBox_dl645_broadcast.Checked == true)
+                    addr = "999999999999";
+                if (addr.Length != 12)
+                    return;
+                ulong.Parse(addr, NumberStyles.None);
+                di = uint.Parse(textBox_dl645_di.Text, NumberStyles.AllowHexSpecifier);
+
+                if (v97)
+                    carry = code <= 3 ? "D" : code == 0x04 ? "DPX" : code == 0x0f ? "PX" : code == 0x10 ? "P" : "X";
+                else if (ccode == "11-读数据")
+                    carry = "D";
+                else
+                    carry = code == 0x13 ? "" : code <= 0x12 && code >= 0x11 ? "DX" : code == 0x14 || code == 0x18 ? "DPX" : code >= 0x19 ? "PX" : "X";
+
+                n = 0;
+                for (i = 0; i < int.Parse(comboBox_dl645_precode.Text); i++)
+                    frame[n++] = 0xFE;
+                head = n;
+                frame[n++] = 0x68;
+                for (i = 0; i < 6; i++)
+                    frame[n++] = Convert.ToByte(addr.Substring(10 - 2 * i, 2), 16);
+                frame[n++] = 0x68;
+                frame[n++] = (byte)code;
+                lpos = n++;
+                if (carry.Contains("D"))
+                {
+                    for (i = 0; i < (v97 ? 2 : 4); i++)
+                        frame[n++] = (byte)(di >> (8 * i));
+                }
+                if (carry.Contains("P"))
+                    n = dl645_put_bytes(textBox_dl645_pw.Text, frame, n);
+                if (carry.Contains("X"))
+                    n = dl645_put_bytes(textBox_dl645_data.Text, frame, n);
+                frame[lpos] = (byte)(n - lpos - 1);
+                for (i = lpos + 1; i < n; i++)
+                    frame[i] += 0x33;
+                cs = 0;
+                for (i = head; i < n; i++)
+                    cs += frame[i];
+                frame[n++] = cs;
+                frame[n++] = 0x16;
+            }
+            catch (Exception)
+            {
+                return;
+            }
+            textBox_dl645_frame.Text = BitConverter.ToString(frame, 0, n).Replace('-', ' ');
+        }
+
+        /// <summary>
+        /// Puts the hex bytes of str into frame at n, low byte first; groups split by ',' keep
+        /// their order, e.g. "01,13 01 20 12 00" gives 01 00 12 20 01 13.
+        /// </summary>
+        private int dl645_put_bytes(string str, byte[] frame, int n)
+        {
+            byte[] temp = new byte[256];
+            int i, l;
+
+            foreach (string group in str.Split(','))
+            {
+                l = get_hex_form_str(group, temp);
+                for (i = l - 1; i >= 0; i--)
+                    frame[n++] = temp[i];
+            }
+            return n;
+        }
+
+        /// <summary>
+        /// Meter bytes from uart_recv_thread: leading FE and anything before a 68 are skipped; a
+        /// frame is 68, address, 68, control, length, data, CS, 16.
+        /// </summary>
+        private void dl645_recv(byte[] buffer, int n)
+        {
+            for (int i = 0; i < n; i++)
+            {
+                if (dl_state == 0)
+                {
+                    if (buffer[i] != 0x68) continue;
+                    dl_state = 1;
+                    dl_rp = 0;
+                    dl_rlen = 12;
+                }
+                dl_buff[dl_rp++] = buffer[i];
+                if (dl_rp == 8 && dl_buff[7] != 0x68)
+                {
+                    dl_state = 0;
+                    continue;
+                }
+                if (dl_rp == 10)
+                    dl_rlen = (ulong)dl_buff[9] + 12;
+                if (dl_rp < dl_rlen) continue;
+                dl_state = 0;
+                dl645_show_frame();
+            }
+        }
+
+        /// <summary>
+        /// Shows a received frame, checks its CS, then shows the DI (read replies) and the data
+        /// with 33h taken off, high byte first. A good frame stops the response timeout; a bad
+        /// CS or an error reply (control bit 6) counts in Err.
+        /// </summary>
+        private void dl645_show_frame()
+        {
+            bool check = true;
+            int i, len, dilen, code;
+            byte cs = 0;
+            string text;
+
+            len = dl_buff[9];
+            text = "\r\nDl645 Recv<-" + BitConverter.ToString(dl_buff, 0, (int)dl_rlen).Replace('-', ' ');
+            for (i = 0; i < len + 10; i++)
+                cs += dl_buff[i];
+            if (cs != dl_buff[len + 10] || dl_buff[len + 11] != 0x16)
+            {
+                text += "\r\nCS Error";
+                label_dl645_err.Text = "Err:" + (int.Parse(label_dl645_err.Text.Remove(0, 4)) + 1);
+            }
+            else
+            {
+                timer_dl645_response.Stop();
+                timer_dl645_response.Enabled = false;
+                label_dl645_rx.Text = "Rx:" + (int.Parse(label_dl645_rx.Text.Remove(0, 3)) + 1);
+                for (i = 0; i < len; i++)
+                    dl_buff[10 + i] -= 0x33;
+
+                code = dl_buff[8];
+                dilen = 0;
+                if ((code & 0x40) != 0)
+                {
+                    text += "\r\nError Reply";
+                    label_dl645_err.Text = "Err:" + (int.Parse(label_dl645_err.Text.Remove(0, 4)) + 1);
+                }
+                else if ((code & 0x1f) <= 0x03 || (code & 0x1f) == 0x11 || (code & 0x1f) == 0x12)
+                {
+                    dilen = Math.Min(len, (comboBox_dl645_protocol.Text == "DL645-97") ? 2 : 4);
+                    text += "\r\nDI:";
+                    for (i = dilen - 1; i >= 0; i--)
+                        text += dl_buff[10 + i].ToString("X2");
+                }
+                text += "\r\nData:";
+                for (i = len - 1; i >= dilen; i--)
+                    text += " " + dl_buff[10 + i].ToString("X2");
+            }
+            richTextBox_dl645_out.AppendText(text);
+            if (checkBox_dl645_scroll.Checked == check)
+            {
+                richTextBox_dl645_out.ScrollToCaret();
+            }
+        }
     }
 
 
@@ -732,7 +958,7 @@ namespace Uart2Can
             {
                 try
                 {
-                    mf();
+                    DisposeComponents();
                 }
                 finally
                 {

@@ -12,7 +12,7 @@ namespace Uart2Can
 		private void InitializeComponent()
 		{
 			this.components = new System.ComponentModel.Container();
-			System.Windows.Forms.ComponentResourceManager resources = new System.Windows.Forms.ComponentResourceManager(typeof(Form1));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form1));
 			this.openbutton = new System.Windows.Forms.Button();
 			this.groupBox1 = new System.Windows.Forms.GroupBox();
 			this.checkBox_rts = new System.Windows.Forms.CheckBox();
@@ -2783,7 +2783,6 @@ namespace Uart2Can
 			// 
 			// serialPort1
 			// 
-			this.serialPort1.ParityReplace = ((byte)(254));
 			this.serialPort1.ReadTimeout = 1;
 			this.serialPort1.WriteTimeout = 10;
 			// 
