@@ -24,6 +24,7 @@ namespace Uart2Can.Tests
         public readonly Form1 Form;
         public readonly List<string> Boxes = new List<string>();
         public readonly List<string> Device = new List<string>();
+        string saveTo;
         readonly Process standIn;
         readonly string home;
         readonly System.Windows.Forms.Timer closer;
@@ -70,22 +71,28 @@ namespace Uart2Can.Tests
                 if (f == Form)
                     continue;
                 var text = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                if (saveTo != null && text == null)
+                {
+                    // The Save dialog: type the file name and press Save.
+                    var dialog = Field<SaveFileDialog>(Form, typeof(Form1), "saveFileDialog1");
+                    Field<ComboBox>(dialog, typeof(FileDialog), "fileNameComboBox").Text = saveTo;
+                    saveTo = null;
+                    Field<Button>(dialog, typeof(FileDialog), "openSaveButton").PerformClick();
+                    return;
+                }
                 Boxes.Add(text != null ? (string)text.GetValue(f) : f.Text);
                 f.Close();
                 return;
             }
         }
 
+        static T Field<T>(object owner, Type type, string name) =>
+            (T)type.GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(owner);
+
         /// <summary>Clicks a Save button and answers its dialog with path.</summary>
         public void Save(string button, string path)
         {
-            var dialog = (SaveFileDialog)typeof(Form1).GetField("saveFileDialog1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Form);
-            var flags = BindingFlags.NonPublic | BindingFlags.Instance;
-            var name = (ComboBox)typeof(FileDialog).GetField("fileNameComboBox", flags).GetValue(dialog);
-            var ok = (Button)typeof(FileDialog).GetField("openSaveButton", flags).GetValue(dialog);
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) => { timer.Stop(); name.Text = path; ok.PerformClick(); };
-            timer.Start();
+            saveTo = path;
             Click(button);
         }
 
@@ -93,7 +100,17 @@ namespace Uart2Can.Tests
         public string Text(string name) => Get<Control>(name).Text;
         public void Set(string name, string text) => Get<Control>(name).Text = text;
         public void Check(string name, bool on) => Get<CheckBox>(name).Checked = on;
-        public void Click(string name) => Get<Button>(name).PerformClick();
+        /// <summary>Clicks a button as a user would: its tab pages are brought to the front first.</summary>
+        public void Click(string name)
+        {
+            var button = Get<Button>(name);
+            for (Control c = button; c != null; c = c.Parent)
+            {
+                if (c is TabPage page)
+                    ((TabControl)page.Parent).SelectedTab = page;
+            }
+            button.PerformClick();
+        }
 
         public void Pump(int ms)
         {
