@@ -839,12 +839,12 @@ namespace Uart2Can
         }
 
         /// <summary>
-        /// Ends an RTU reply once the line has stayed quiet for a few ticks, then checks its CRC.
+        /// Ends an RTU reply once the line has stayed quiet for a whole tick, then checks its CRC.
         /// </summary>
         private void timer_mb_35ms_Tick(object sender, System.EventArgs e)
         {
             mb_rp++;
-            if (mb_rp < 4)
+            if (mb_rp < 2)
                 return;
 
             timer_mb_35ms.Stop();
