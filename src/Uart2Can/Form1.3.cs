@@ -1200,9 +1200,7 @@ namespace Uart2Can
                 return;
             }
 
-            n = int.Parse(label_uart_rx.Text.Remove(0, 3)) + n;
-            label_uart_rx.Text = "Rx:" + n;
-            n = buffer.Length;
+            label_uart_rx.Text = "Rx:" + (int.Parse(label_uart_rx.Text.Remove(0, 3)) + n);
 
             keyword = textBox_keyword.Text;
             if (checkBox_uart_out_hex.Checked == true)

@@ -950,7 +950,7 @@ namespace Uart2Can
     public partial class Form1
     {
         /// <summary>
-        /// mf runs in a try so that base.Dispose(true) still runs if it throws.
+        /// DisposeComponents runs in a try so that base.Dispose(true) still runs if it throws.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
