@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -86,14 +87,23 @@ namespace Uart2Can.Tests
                     Assert.True(rig.Until(() => rig.Text("label_uart_rx") == "Rx:5"));
                     Assert.Equal("\n68 01 02 \n68 03 ", rig.Text("richTextBox_uart_out"));
 
+                    rig.Get<ComboBox>("comboBox_keyword_action").SelectedItem = "Mark";
+                    peer.Write(new byte[] { 0x01, 0x68 }, 0, 2);
+                    Assert.True(rig.Until(() => rig.Text("label_uart_rx") == "Rx:7"));
+                    var output = rig.Get<RichTextBox>("richTextBox_uart_out");
+                    output.Select(output.TextLength - 3, 3);
+                    Assert.Equal(Color.Red, output.SelectionColor);
+                    output.Select(output.TextLength - 6, 3);
+                    Assert.NotEqual(Color.Red, output.SelectionColor);
+
                     rig.Check("checkBox_uart_out_hex", false);
                     peer.Write("ok");
-                    Assert.True(rig.Until(() => rig.Text("label_uart_rx") == "Rx:7"));
-                    Assert.EndsWith("68 03 ok", rig.Text("richTextBox_uart_out"));
+                    Assert.True(rig.Until(() => rig.Text("label_uart_rx") == "Rx:9"));
+                    Assert.EndsWith("01 68 ok", rig.Text("richTextBox_uart_out"));
 
                     var file = Path.Combine(rig.Dir, "out.txt");
                     rig.Save("button2", file);
-                    Assert.EndsWith("68 03 ok", File.ReadAllText(file));
+                    Assert.EndsWith("01 68 ok", File.ReadAllText(file));
 
                     rig.Click("button_uart_out_clear");
                     Assert.Equal("", rig.Text("richTextBox_uart_out"));
