@@ -956,6 +956,9 @@ namespace Uart2Can
 			can_send_frame();
 		}
 
+		// CAN frame types by their code in the transmit frame and the report.
+		static readonly string[] can_frame_types = { "STD_DAT", "EXT_DAT", "STD_RMT", "EXT_RMT" };
+
 		/// <summary>
 		/// CAN transmit frame: 68, LEN (2 bytes, low first), 01, channel 0, type, ID (4 bytes, low
 		/// first), DLC, data, sum, 16. LEN counts the command byte and the payload, and the sum is
@@ -963,13 +966,12 @@ namespace Uart2Can
 		/// </summary>
 		private void can_send_frame()
 		{
-			string[] types = { "STD_DAT", "EXT_DAT", "STD_RMT", "EXT_RMT" };
 			Byte[] data = new Byte[1024];
 			Byte[] SendDataBuffer = new Byte[32];
 			int type, n, data_len, i;
 			uint id, send_id;
 
-			type = Array.IndexOf(types, comboBox_can_send_frame.Text);
+			type = Array.IndexOf(can_frame_types, comboBox_can_send_frame.Text);
 			if(type < 0)
 			{
 				type = 0;
@@ -1125,7 +1127,6 @@ namespace Uart2Can
 		/// </summary>
 		private void can_recv(byte[] buffer, int n)
 		{
-			string[] types = { "STD_DAT", "EXT_DAT", "STD_RMT", "EXT_RMT" };
 			string[] cols;
 			uint id;
 			int i, j, len, type;
@@ -1174,7 +1175,7 @@ namespace Uart2Can
 					cols[1] = can_buff[4].ToString();
 					cols[2] = BitConverter.ToUInt32(can_buff, 6).ToString();
 					cols[3] = ((type & 1) == 1) ? id.ToString("X8") : id.ToString("X3");
-					cols[4] = (type < 4) ? types[type] : type.ToString();
+					cols[4] = (type < 4) ? can_frame_types[type] : type.ToString();
 					cols[5] = can_buff[15].ToString();
 					cols[6] = BitConverter.ToString(can_buff, 16, len).Replace('-', ' ');
 					adapter_show_row(listView_can_out, checkBox_can_once.Checked, checkBox_can_out_scroll.Checked, cols);
