@@ -12,7 +12,7 @@ namespace Uart2Can.Tests
     public class UartTests
     {
         static void Raise(Control control, string handler, EventArgs e) =>
-            typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+            control.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
 
         [Fact]
         public void PortListOpenCloseAndOpenFail()
@@ -21,7 +21,7 @@ namespace Uart2Can.Tests
             {
                 Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", rig.Dir + "/registry");
                 var ports = rig.Get<ComboBox>("uartseclect");
-                Raise(ports, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+                Raise(ports, "OnDropDown", EventArgs.Empty);
                 Assert.Equal(new[] { rig.Dir + "/port" }, ports.Items.Cast<string>());
 
                 ports.SelectedIndex = 0;
@@ -40,33 +40,47 @@ namespace Uart2Can.Tests
         }
 
         [Fact]
-        public void SendsTextHexTimedAndFromHistory()
+        public void SendsTextWithLineEndingHexTimedAndFromHistory()
         {
             using (var rig = new Rig())
             {
                 rig.Open();
+                Assert.True(rig.Get<TextBox>("textBox_uart_send").Visible);
+                Assert.False(rig.Get<TextBox>("textBox_uart_send_hex").Visible);
+                Assert.True(rig.Get<CheckBox>("checkBox_newline").Enabled);
                 using (var peer = rig.Peer())
                 {
                     rig.Set("textBox_uart_send", "hello");
                     rig.Click("button_uart_send");
-                    Assert.Equal("hello", Encoding.ASCII.GetString(rig.Read(peer, 5)));
+                    Assert.Equal("hello\r", Encoding.ASCII.GetString(rig.Read(peer, 6)));
 
-                    rig.Check("checkBox_uart_hex", true);
-                    rig.Set("textBox_uart_send_hex", "31 32 0d");
+                    rig.Check("checkBox_newline", true);
+                    Assert.Equal("CR+LF", rig.Text("checkBox_newline"));
                     rig.Click("button_uart_send");
-                    Assert.Equal(new byte[] { 0x31, 0x32, 0x0d }, rig.Read(peer, 3));
-                    Assert.Equal("Tx:8", rig.Text("label_uart_tx"));
+                    Assert.Equal("hello\r\n", Encoding.ASCII.GetString(rig.Read(peer, 7)));
+                    Assert.Equal("Tx:13", rig.Text("label_uart_tx"));
 
                     rig.Set("textBox_sendcyc", "30");
                     rig.Click("button_uart_send");
                     Assert.Equal("Timed", rig.Text("button_uart_send"));
-                    Assert.Equal(9, rig.Read(peer, 9).Length);
+                    Assert.StartsWith("hello\r\nhello\r\n", Encoding.ASCII.GetString(rig.Read(peer, 14)));
                     rig.Click("button_uart_send");
                     Assert.Equal("Send", rig.Text("button_uart_send"));
+                    rig.Pump(100);
+                    peer.DiscardInBuffer();
+
+                    rig.Set("textBox_sendcyc", "");
+                    rig.Check("checkBox_uart_hex", true);
+                    Assert.False(rig.Get<CheckBox>("checkBox_newline").Enabled);
+                    rig.Set("textBox_uart_send_hex", "31 32");
+                    rig.Click("button_uart_send");
+                    Assert.Equal(new byte[] { 0x31, 0x32 }, rig.Read(peer, 2));
+                    rig.Pump(100);
+                    Assert.Equal(0, peer.BytesToRead);
 
                     var history = rig.Get<ListView>("listView_his");
                     Assert.Equal("S: hello", history.Items[0].Text);
-                    Assert.Equal("H: 31 32 0d", history.Items[1].Text);
+                    Assert.Equal("H: 31 32", history.Items[3].Text);
                     history.Items[0].Selected = true;
                     Raise(history, "OnDoubleClick", EventArgs.Empty);
                     Assert.False(rig.Get<CheckBox>("checkBox_uart_hex").Checked);

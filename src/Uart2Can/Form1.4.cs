@@ -295,10 +295,10 @@ namespace Uart2Can
 		}
 
 		/// <summary>
-		/// Rebuilds the port list on each click from the SERIALCOMM registry key, whose values hold
-		/// the port names. If the key is absent the list stays empty.
+		/// Rebuilds the port list on each click and each opening of the list from the SERIALCOMM
+		/// registry key, whose values hold the port names. If the key is absent the list stays empty.
 		/// </summary>
-		private void uartseclect_MouseClick(object sender, System.Windows.Forms.MouseEventArgs e)
+		private void uartseclect_MouseClick(object sender, System.EventArgs e)
 		{
 			this.uartseclect.Items.Clear();
 			RegistryKey key = Registry.LocalMachine.OpenSubKey(@"HARDWARE\DEVICEMAP\SERIALCOMM");
@@ -438,15 +438,15 @@ namespace Uart2Can
 					{
 						try
 						{
-							serialPort1.Write(this.textBox_uart_send.Text);
+							serialPort1.Write(this.textBox_uart_send.Text + (checkBox_newline.Checked ? "\r\n" : "\r"));
 						}
 						catch(System.Exception)
 						{
 						}
 
-						// This counts characters in the text, and the port encodes them for the
-						// wire.
-						send_cyc = this.textBox_uart_send.Text.Length;
+						// This counts characters in the text and its line ending, and the port
+						// encodes them for the wire.
+						send_cyc = this.textBox_uart_send.Text.Length + (checkBox_newline.Checked ? 2 : 1);
 
                         add_history("S: " + sd);
 					}
@@ -518,7 +518,7 @@ namespace Uart2Can
 			else
 			{
 				ret_len = 0;
-                sd = this.textBox_uart_send.Text;
+                sd = this.textBox_uart_send.Text + (checkBox_newline.Checked ? "\r\n" : "\r");
 				if(serialPort1.IsOpen == true)
 				{
                     try

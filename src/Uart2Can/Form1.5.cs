@@ -459,6 +459,7 @@ namespace Uart2Can
             lin_recv_init();
             dl645_recv_init();
             config_load();
+            checkBox_uart_hex_CheckedChanged(checkBox_uart_hex, EventArgs.Empty);
             checkBox_uart_hex.CheckedChanged += this.checkBox_uart_hex_CheckedChanged;
             this.Text = "Uart2any V1.40"+ " Rel@2014.12.14";
           

@@ -459,6 +459,7 @@ namespace Uart2Can
 			this.uartseclect.TabIndex = 3;
 			this.uartseclect.Text = "com0";
 			this.uartseclect.MouseClick += new System.Windows.Forms.MouseEventHandler(this.uartseclect_MouseClick);
+			this.uartseclect.DropDown += new System.EventHandler(this.uartseclect_MouseClick);
 			// 
 			// uartbps
 			// 
