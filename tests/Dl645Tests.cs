@@ -22,7 +22,7 @@ namespace Uart2Can.Tests
                 Assert.Equal("FE 68 23 01 00 00 00 00 68 01 02 43 C3 FD 16", rig.Text("textBox_dl645_frame"));
 
                 rig.Set("textBox_dl645_di", "90G0");
-                rig.Set("textBox_dl645_addr", "12A");
+                rig.Set("textBox_dl645_addr", "12B");
                 Assert.Equal("FE 68 23 01 00 00 00 00 68 01 02 43 C3 FD 16", rig.Text("textBox_dl645_frame"));
 
                 rig.Set("textBox_dl645_addr", "112233445566");
@@ -49,6 +49,10 @@ namespace Uart2Can.Tests
 
                 rig.Get<ComboBox>("comboBox_dl645_ccode07").SelectedItem = "11-读负荷记录+";
                 Assert.Equal("FE 68 23 01 00 00 00 00 68 11 0A 33 33 34 33 34 33 45 53 34 46 55 16", rig.Text("textBox_dl645_frame"));
+
+                rig.Get<ComboBox>("comboBox_dl645_ccode07").SelectedItem = "13-读通信地址";
+                rig.Set("textBox_dl645_addr", "AAAAAAAAAAAA");
+                Assert.Equal("FE 68 AA AA AA AA AA AA 68 13 00 DF 16", rig.Text("textBox_dl645_frame"));
             }
         }
 
@@ -58,7 +62,11 @@ namespace Uart2Can.Tests
             using (var rig = new Rig("meter.py DEVICE"))
             {
                 rig.Open();
+                using (var adapter = rig.Peer())
+                    adapter.Write(new byte[] { 0x68, 0x02, 0x00, 0x41, 0x6C, 0x17, 0x16, 0x68, 0x15, 0x00, 0x81, 0x00 }, 0, 12);
+                Assert.True(rig.Until(() => rig.Text("label_uart_rx") == "Rx:12"));
                 Send(rig);
+                Assert.Equal("Err:0", rig.Text("label_dl645_err"));
                 Assert.Equal("68 23 01 00 00 00 00 68 01 02 43 C3 FD 16", rig.DeviceLines().Single());
                 var lines = rig.Text("richTextBox_dl645_out").Split('\n').Select(l => l.Trim('\r')).Where(l => l != "").ToArray();
                 Assert.Equal(new[]
@@ -102,8 +110,16 @@ namespace Uart2Can.Tests
 
                 rig.Set("textBox_dl645_addr", "124");
                 rig.Click("button_dl645_send");
+                using (var meter = rig.Peer())
+                    meter.Write(new byte[] { 0x68, 0x24, 0x01, 0x00 }, 0, 4);
                 Assert.True(rig.Until(() => rig.Boxes.Count == 1));
                 Assert.Equal("Response Tineout", rig.Boxes[0]);
+                rig.Set("textBox_dl645_addr", "AAAAAAAAAAAA");
+                rig.Get<ComboBox>("comboBox_dl645_protocol").SelectedItem = "DL645-07";
+                rig.Get<ComboBox>("comboBox_dl645_ccode07").SelectedItem = "13-读通信地址";
+                Send(rig);
+                Assert.EndsWith("Data: 00 00 00 00 01 23", rig.Text("richTextBox_dl645_out"));
+                rig.Get<ComboBox>("comboBox_dl645_protocol").SelectedItem = "DL645-97";
 
                 rig.Check("checkBox_dl645_broadcast", true);
                 rig.Get<ComboBox>("comboBox_dl645_ccode97").SelectedItem = "08-广播校时";
@@ -113,7 +129,7 @@ namespace Uart2Can.Tests
                 rig.Click("button_dl645_send");
                 Assert.Equal(2, rig.Boxes.Count);
                 Assert.True(rig.DeviceLines().Count(l => l.StartsWith("68 99 99")) >= 5);
-                Assert.Equal("Rx:1", rig.Text("label_dl645_rx"));
+                Assert.Equal("Rx:2", rig.Text("label_dl645_rx"));
             }
         }
     }

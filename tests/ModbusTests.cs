@@ -62,6 +62,11 @@ namespace Uart2Can.Tests
         {
             using (var rig = Serial("rtu", "SerialRTU"))
             {
+                using (var meter = rig.Peer())
+                    meter.Write(new byte[] { 0x68, 0x23, 0x01, 0x00, 0x00, 0x00, 0x00, 0x68, 0xC1, 0x01, 0x35, 0x24, 0x16 }, 0, 13);
+                Assert.True(rig.Until(() => rig.Text("label_uart_rx") == "Rx:13"));
+                rig.Pump(100);
+                Assert.Equal("Err:0", rig.Text("label_mb_err"));
                 var values = Read(rig, "03 Holding Registers", "10", "10");
                 Assert.Equal("0A 03 00 0A 00 0A E4 B4", rig.DeviceLines().Last());
                 Assert.Equal(Enumerable.Range(10, 10).Select(i => $"{i:D5} = {i:D5}"), values);

@@ -1246,11 +1246,14 @@ namespace Uart2Can
 
             can_recv(buffer, n);
             lin_recv(buffer, n);
-            if ((comboBox_mb_if.Text == "SerialRTU") || (comboBox_mb_if.Text == "SerialAscii"))
+            if (((comboBox_mb_if.Text == "SerialRTU") || (comboBox_mb_if.Text == "SerialAscii")) && timer_mb_response.Enabled)
             {
                 mb_recv(buffer, n);
             }
-            dl645_recv(buffer, n);
+            if (timer_dl645_response.Enabled)
+            {
+                dl645_recv(buffer, n);
+            }
         }
 
         /// <summary>Adapter receive state for the CAN tab; can_filter_id holds the count in slot 0.</summary>

@@ -781,8 +781,8 @@ namespace Uart2Can
         }
 
         /// <summary>
-        /// Serial bytes from uart_recv_thread. An Ascii reply ends at CR LF; an RTU reply ends when
-        /// timer_mb_35ms has seen the line quiet.
+        /// Serial bytes from uart_recv_thread while a request waits for its reply. An Ascii reply
+        /// ends at CR LF; an RTU reply ends when timer_mb_35ms has seen the line quiet.
         /// </summary>
         private void mb_recv(byte[] buffer, int n)
         {

@@ -598,6 +598,7 @@ namespace Uart2Can
 
                 // Arms the no-response timer after every manual send. The periodic path skips
                 // broadcast time-set, which gets no reply.
+                dl_state = 0;
                 timer_dl645_response.Enabled = true;
                 timer_dl645_response.Start();
             }
@@ -661,6 +662,7 @@ namespace Uart2Can
             { }
             else
             {
+                dl_state = 0;
                 timer_dl645_response.Enabled = true;
                 timer_dl645_response.Start();
             }
@@ -708,8 +710,9 @@ namespace Uart2Can
         }
 
         /// <summary>
-        /// Builds the request into textBox_dl645_frame: precode x FE, 68, address (12 BCD digits,
-        /// low byte first; 99 x 6 with Broadcast), 68, control code, length, data + 33h, CS, 16.
+        /// Builds the request into textBox_dl645_frame: precode x FE, 68, address (12 BCD digits or
+        /// the wildcard A, low byte first; 99 x 6 with Broadcast), 68, control code, length,
+        /// data + 33h, CS, 16.
         /// The data is what the code carries: D the DI (2 bytes for -97, 4 for -07), P the
         /// password, X the data box; each low byte first. A field that does not parse leaves the
         /// frame box as it was.
@@ -732,7 +735,7 @@ namespace Uart2Can
                     addr = "999999999999";
                 if (addr.Length != 12)
                     return;
-                ulong.Parse(addr, NumberStyles.None);
+                ulong.Parse(addr.Replace('A', '0'), NumberStyles.None);
                 di = uint.Parse(textBox_dl645_di.Text, NumberStyles.AllowHexSpecifier);
 
                 if (v97)
@@ -796,8 +799,9 @@ namespace Uart2Can
         }
 
         /// <summary>
-        /// Meter bytes from uart_recv_thread: leading FE and anything before a 68 are skipped; a
-        /// frame is 68, address, 68, control, length, data, CS, 16.
+        /// Meter bytes from uart_recv_thread while a request waits for its reply: leading FE and
+        /// anything before a 68 are skipped; a frame is 68, address, 68, control, length, data,
+        /// CS, 16.
         /// </summary>
         private void dl645_recv(byte[] buffer, int n)
         {
