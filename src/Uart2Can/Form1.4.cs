@@ -432,13 +432,14 @@ namespace Uart2Can
 				else
 				{
 					sd = this.textBox_uart_send.Text;
+					string line = sd + (checkBox_newline.Checked ? "\r\n" : "\r");
 					send_cyc = 0;
 
 					if(serialPort1.IsOpen == true)
 					{
 						try
 						{
-							serialPort1.Write(this.textBox_uart_send.Text + (checkBox_newline.Checked ? "\r\n" : "\r"));
+							serialPort1.Write(line);
 						}
 						catch(System.Exception)
 						{
@@ -446,7 +447,7 @@ namespace Uart2Can
 
 						// This counts characters in the text and its line ending, and the port
 						// encodes them for the wire.
-						send_cyc = this.textBox_uart_send.Text.Length + (checkBox_newline.Checked ? 2 : 1);
+						send_cyc = line.Length;
 
                         add_history("S: " + sd);
 					}
