@@ -66,6 +66,19 @@ namespace Uart2Can.Tests
                 rig.Click("button_lin_mstart");
                 Assert.Equal("No ID Checked", rig.Boxes.Single());
 
+                Tasks(rig, "0G,2");
+                rig.Set("textBox_lin_mcyc", "30");
+                rig.Click("button_lin_mstart");
+                rig.Pump(100);
+                Assert.Equal("Illegal Value: 0G,2", rig.Boxes.Last());
+                Assert.Equal("Start", rig.Text("button_lin_mstart"));
+                Assert.True(rig.Get<Control>("checkBox_lin_master").Enabled);
+                Tasks(rig, "0A,2", "0G,1");
+                rig.Click("button_lin_mstart");
+                Assert.True(rig.Until(() => rig.Boxes.Last() == "Illegal Value: 0G,1"));
+                Assert.Equal("Start", rig.Text("button_lin_mstart"));
+                Assert.True(rig.Get<Control>("checkBox_lin_master").Enabled);
+
                 Upload(rig, "0A 11 22", "05 33");
                 Tasks(rig, "0A,2", "0B,1");
                 rig.Set("textBox_lin_mcyc", "30");

@@ -147,6 +147,10 @@ namespace Uart2Can.Tests
 
                     favourites.Items[0].Checked = true;
                     favourites.Items[2].Checked = true;
+                    rig.Set("textBox_ft_cyc", "3O");
+                    rig.Click("Button_FT");
+                    Assert.Equal("Timed Cycle Must > 0", rig.Boxes.Last());
+                    Assert.Equal("Send", rig.Text("Button_FT"));
                     rig.Set("textBox_ft_cyc", "30");
                     rig.Click("Button_FT");
                     Assert.StartsWith("abab", Encoding.ASCII.GetString(rig.Read(peer, 4)));

@@ -1134,14 +1134,15 @@ namespace Uart2Can
             {
                 try
                 {
-                    // A write error is swallowed, yet the Tx counter below is still raised by 12
-                    // as if the frame had been sent.
+                    // A write error is reported, and the Tx counter below is left as it was.
                     serialPort1.Write(NewSend, 0, NewSendLen);
                 }
                 catch (Exception e)
                 {
                     ex = e;
                     ex = ex;
+                    MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
                 }
                 // The Tx label must read "Tx:" followed by an integer; any other text makes
                 // int.Parse throw here, outside the try.

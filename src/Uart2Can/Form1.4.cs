@@ -321,6 +321,7 @@ namespace Uart2Can
 				// c is raised after each add, so the loop stops after the 65th name.
 				if(c>64)break;
 			}
+			key.Close();
 
 		}
 
@@ -381,14 +382,16 @@ namespace Uart2Can
 				send_cyc = 0;
 				sd = this.textBox_sendcyc.Text;
 
-				if(sd != "")
+				if(sd != "" && (int.TryParse(sd, out send_cyc) == false || send_cyc < 0))
 				{
-					send_cyc = int.Parse(sd);
+					MessageBox.Show("Illegal Value: " + sd, "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+					return;
 				}
 
 				// The interval is in milliseconds; a blank or zero field gives a single send, and
-				// int.Parse throws on non-numeric text. The timer starts before the first write,
-				// so the data also goes out once at once and then on every tick.
+				// text that is not a whole number of 0 or more sends nothing. The timer starts
+				// before the first write, so the data also goes out once at once and then on every
+				// tick.
 				if(send_cyc != 0)
 				{
 					timer_uart_send.Interval = send_cyc;
@@ -420,9 +423,13 @@ namespace Uart2Can
 						}
 						catch(System.Exception)
 						{
+							// A failed write stops a timed send, is reported and is not counted.
+							timer_uart_send.Stop();
+							button_uart_send.Text = "Send";
+							MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+							return;
 						}
 
-						// The count is added even when Write threw, since the catch is empty.
 						send_cyc = ret_len;
                         add_history("H: " + sd);
 					}
@@ -443,6 +450,10 @@ namespace Uart2Can
 						}
 						catch(System.Exception)
 						{
+							timer_uart_send.Stop();
+							button_uart_send.Text = "Send";
+							MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+							return;
 						}
 
 						// This counts characters in the text and its line ending, and the port
@@ -509,6 +520,9 @@ namespace Uart2Can
 					}
                     catch(System.Exception)
                     {
+                        button_uart_send_Click(sender, e);
+                        MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        return;
                     }
 
 					ret_len = hex_len;
@@ -528,6 +542,9 @@ namespace Uart2Can
 					}
                     catch(System.Exception)
                     {
+                        button_uart_send_Click(sender, e);
+                        MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        return;
                     }
 
                     ret_len = sd.Length;
@@ -610,6 +627,7 @@ namespace Uart2Can
 			form1.Controls.Add(label3);
 			form1.Controls.Add(label4);
 			form1.ShowDialog();
+			form1.Dispose();
 		}
 
 		private void button2_Click(object sender, System.EventArgs e)
@@ -759,6 +777,12 @@ namespace Uart2Can
 				}
 				catch(System.Exception)
 				{
+					// A failed write ends the linking, is reported and is not counted.
+					timer_can_link.Stop();
+					button_can_link.BackColor = System.Drawing.SystemColors.Control;
+					button_can_link.Text = "Link";
+					MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+					return;
 				}
 			}
 			// The counter is raised by 7 even if the port closed meanwhile and nothing was
@@ -815,6 +839,11 @@ namespace Uart2Can
 					}
                     catch(System.Exception)
                     {
+                        timer_can_link.Stop();
+                        button_can_link.BackColor = System.Drawing.SystemColors.Control;
+                        button_can_link.Text = "Link";
+                        MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        return;
                     }
 				}
 				data_len = int.Parse(label_uart_tx.Text.Remove(0,3)) + data_len;
@@ -893,6 +922,8 @@ namespace Uart2Can
 				}
                 catch(System.Exception)
                 {
+                    MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
                 }
 			
 				// Unlike the link frame, the Tx counter is only raised when the port was open.
@@ -919,9 +950,10 @@ namespace Uart2Can
 				send_cyc = 0;
 				sd = this.textBox_can_send_cyc.Text;
 
-				if(sd != "")
+				if(sd != "" && (int.TryParse(sd, out send_cyc) == false || send_cyc < 0))
 				{
-					send_cyc = int.Parse(sd);
+					MessageBox.Show("Illegal Value: " + sd, "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+					return;
 				}
 
 				if(send_cyc != 0)
@@ -1023,6 +1055,12 @@ namespace Uart2Can
 				}
 				catch(System.Exception)
 				{
+					// A failed write stops a timed send, is reported and is not counted.
+					timer_can_send.Stop();
+					button_can_send.BackColor = System.Drawing.SystemColors.Control;
+					button_can_send.Text = "Send";
+					MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+					return;
 				}
 
 				data_len = int.Parse(label_uart_tx.Text.Remove(0,3)) + data_len;

@@ -73,10 +73,11 @@ namespace Uart2Can
                     MessageBox.Show("Illegal Character", "Info", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
             }
-            // This only warns. With no IDs the frame is still built and sent with a count of 0.
+            // With no IDs nothing is sent.
             if (id_num == 0)
             {
                 MessageBox.Show("Need Input ID", "Info", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
             }
             if (id_num == 2)
             {
@@ -184,8 +185,8 @@ namespace Uart2Can
             }
             else
             {
-                // This resets a different combo box from the one just tested, then sends nothing.
-                comboBox_can_filer_mode.Text = "FullCan";
+                // An unknown mode resets the mode box to FullCan and sends nothing.
+                comboBox_fiter_id_mode.Text = "FullCan";
                 return;
             }
             // Bit 5 of the mode byte is set only on the add path. The delete frame leaves it
@@ -215,9 +216,10 @@ namespace Uart2Can
                 }
                 catch (System.Exception ex)
                 {
-                    // Write errors are swallowed. The Tx counter below still adds the bytes as if
-                    // they were sent.
+                    // A write error is reported, and the Tx counter below is left as it was.
                     ex = ex;
+                    MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
                 }
                 // The Tx label doubles as the running byte total. Its text must stay "Tx:"
                 // followed by a number, or int.Parse throws.
@@ -284,6 +286,7 @@ namespace Uart2Can
             if (id_num == 0)
             {
                 MessageBox.Show("Need Input ID", "Info", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
             }
             if (id_num == 2)
             {
@@ -377,8 +380,8 @@ namespace Uart2Can
             }
             else
             {
-                // This resets a different combo box from the one just tested, then sends nothing.
-                comboBox_can_filer_mode.Text = "FullCan";
+                // An unknown mode resets the mode box to FullCan and sends nothing.
+                comboBox_fiter_id_mode.Text = "FullCan";
                 return;
             }
             // No bit-5 flag is set here. Its absence is what separates removal from addition.
@@ -403,6 +406,8 @@ namespace Uart2Can
                 catch (System.Exception ex)
                 {
                     ex = ex;
+                    MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
                 }
                 len = int.Parse(label_uart_tx.Text.Remove(0, 3)) + len;
                 label_uart_tx.Text = "Tx:" + len;
@@ -679,11 +684,12 @@ namespace Uart2Can
                     }
                     catch (System.Exception me)
                     {
+                        // A failed write is reported, and neither counted nor kept in the history.
                         ex1 = me;
                         ex1 = ex1;
+                        MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        return;
                     }
-                    // Bytes are counted even if Write threw, since the exception is kept and
-                    // ignored.
                     len = l;
                     add_history("H: " + str);
                 }
@@ -702,6 +708,8 @@ namespace Uart2Can
                     {
                         ex2 = me;
                         ex2 = ex2;
+                        MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        return;
                     }
                     // This counts characters, not encoded bytes, so it matches the wire only for
                     // single-byte text.
@@ -875,10 +883,11 @@ namespace Uart2Can
                 len = 0;
                 if (str != "")
                 {
-                    // A non-number throws here. An empty box becomes 0 and is rejected below.
-                    len = int.Parse(str);
+                    // A non-number or an empty box becomes 0, and a cycle of 0 or less is rejected
+                    // below.
+                    int.TryParse(str, out len);
                 }
-                if (len != 0)
+                if (len > 0)
                 {
                     // The cycle is in milliseconds, because it is assigned directly to the timer
                     // Interval.
@@ -920,6 +929,9 @@ namespace Uart2Can
                         {
                             ex1 = me;
                             ex1 = ex1;
+                            Button_FT_Click(sender, e);
+                            MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            return;
                         }
                         len = l;
                         add_history("H: " + str);
@@ -940,6 +952,9 @@ namespace Uart2Can
                         {
                             ex2 = me;
                             ex2 = ex2;
+                            Button_FT_Click(sender, e);
+                            MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            return;
                         }
                         len = str.Length;
                         add_history("S: " + str);
@@ -1003,10 +1018,11 @@ namespace Uart2Can
             }
             j = (((int)l + j) % listView_favor.Items.Count);
             str = listView_favor.Items[j].Text;
-            // A short entry is skipped without moving the caption, so the next tick starts from
-            // the same place.
+            // A short entry is skipped, but the caption moves to it, so the next tick goes on
+            // from there.
             if (str.Length < 3)
             {
+                Button_FT.Text = j.ToString();
                 return;
             }
             temp = System.Drawing.Color.Lime;
@@ -1030,6 +1046,9 @@ namespace Uart2Can
                     {
                         ex1 = me;
                         ex1 = ex1;
+                        Button_FT_Click(sender, e);
+                        MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        return;
                     }
                     len = (int)l;
                     add_history("H: " + str);
@@ -1050,6 +1069,9 @@ namespace Uart2Can
                     {
                         ex2 = me;
                         ex2 = ex2;
+                        Button_FT_Click(sender, e);
+                        MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        return;
                     }
                     len = str.Length;
                     add_history("S: " + str);

@@ -69,10 +69,12 @@ namespace Uart2Can
             {
                 strCycle = textBox_mb_send_cycle.Text;
                 readCycle = 0;
-                // An empty cycle box counts as 0, which means a single read with no timer.
-                if (strCycle != "")
+                // An empty cycle box counts as 0, which means a single read with no timer; text
+                // that is not a whole number of 0 or more reads nothing.
+                if (strCycle != "" && (Int32.TryParse(strCycle, out readCycle) == false || readCycle < 0))
                 {
-                    readCycle = Int32.Parse(strCycle);
+                    MessageBox.Show("Illegal Value: " + strCycle, "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
                 }
 
                 if (readCycle != 0)
@@ -746,6 +748,12 @@ namespace Uart2Can
                     }
                     catch (Exception)
                     {
+                        // A failed write stops timed reads, is reported and is not counted.
+                        timer_mb_read.Stop();
+                        button_mb_read.BackColor = System.Drawing.SystemColors.Control;
+                        button_mb_read.Text = "Read";
+                        MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        return;
                     }
                     len = Int32.Parse(label_uart_tx.Text.Remove(0, 3)) + len;
                     label_uart_tx.Text = "Tx:" + len;
@@ -1112,8 +1120,14 @@ namespace Uart2Can
                     }
                     catch (Exception ex1)
                     {
+                        // A failed write ends the linking, is reported and is not counted.
                         ex = ex1;
                         ex = ex;
+                        timer_lin_link.Stop();
+                        button_lin_link.BackColor = System.Drawing.SystemColors.Control;
+                        button_lin_link.Text = "Link";
+                        MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        return;
                     }
                 }
 
@@ -1183,6 +1197,11 @@ namespace Uart2Can
                     {
                         ex = ex1;
                         ex = ex;
+                        timer_lin_link.Stop();
+                        button_lin_link.BackColor = System.Drawing.SystemColors.Control;
+                        button_lin_link.Text = "Link";
+                        MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        return;
                     }
                 }
 
@@ -1326,6 +1345,8 @@ namespace Uart2Can
                 {
                     ex = ex1;
                     ex = ex;
+                    MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
                 }
 
                 // Unlike the link and start frames, this frame is added to the Tx byte count only
@@ -1363,12 +1384,33 @@ namespace Uart2Can
                     return;
                 }
 
+                str = listView_lin_mtask.Items[i].Text;
+                temp = str.IndexOf(',');
+                // A row without a comma is taken as a bare hex ID. A row whose ID is not hex
+                // starts nothing.
+                if (temp >= 0)
+                {
+                    //index.
+                    flag = Int32.TryParse(str.Substring(0, temp), System.Globalization.NumberStyles.HexNumber, null, out index);
+                    
+                }
+                else
+                {
+                    flag = Int32.TryParse(str, System.Globalization.NumberStyles.HexNumber, null, out index);
+                }
+                if (flag == false)
+                {
+                    MessageBox.Show("Illegal Value: " + str, "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
+                }
+
                 // start.
                 str = textBox_lin_mcyc.Text;
                 length = 0;
-                if (str != "")
+                if (str != "" && (Int32.TryParse(str, out length) == false || length < 0))
                 {
-                    length = Int32.Parse(str);
+                    MessageBox.Show("Illegal Value: " + str, "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
                 }
 
                 // A non-zero cycle starts repeating runs and locks the config controls until stop.
@@ -1395,19 +1437,6 @@ namespace Uart2Can
 
                 // show.
                 listView_lin_mtask.Items[i].BackColor = System.Drawing.Color.Lime;
-                str = listView_lin_mtask.Items[i].Text;
-                temp = str.IndexOf(',');
-                // A row without a comma is taken as a bare hex ID.
-                if (temp >= 0)
-                {
-                    //index.
-                    index = Int32.Parse(str.Substring(0, temp), System.Globalization.NumberStyles.HexNumber);
-                    
-                }
-                else
-                {
-                    index = Int32.Parse(str, System.Globalization.NumberStyles.HexNumber);
-                }
                 // The button now shows "row-ID", such as "2-60". Any text other than "Start" makes
                 // the next click take the stop path.
                 button_lin_mstart.Text = i.ToString() + "-" + index.ToString();
@@ -1444,8 +1473,12 @@ namespace Uart2Can
                     }
                     catch (Exception ex1)
                     {
+                        // A failed write stops the task again, is reported and is not counted.
                         ex = ex1;
                         ex = ex;
+                        button_lin_mstart_Click(sender, e);
+                        MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        return;
                     }
                 }
 

@@ -84,11 +84,19 @@ namespace Uart2Can
             listView_lin_mtask.Items[j].EnsureVisible();
             tempstr = listView_lin_mtask.Items[j].Text;
             // An entry may read "id,more". Only the hex part before the first comma becomes the
-            // ID. A comma at position 0 makes the whole text parse and fail.
+            // ID. A comma at position 0 makes the whole text parse and fail; an ID that is not
+            // hex stops the schedule through the start button's stop path.
             temp = tempstr.IndexOf(',');
+            bool parsed;
             if (temp > 0)
-                k = int.Parse(tempstr.Substring(0, temp), NumberStyles.HexNumber);
-            else k = int.Parse(tempstr, NumberStyles.HexNumber);
+                parsed = int.TryParse(tempstr.Substring(0, temp), NumberStyles.HexNumber, null, out k);
+            else parsed = int.TryParse(tempstr, NumberStyles.HexNumber, null, out k);
+            if (parsed == false)
+            {
+                button_lin_mstart_Click(sender, e);
+                MessageBox.Show("Illegal Value: " + tempstr, "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
             // Stores the chosen index and its ID in decimal for the next tick to resume from.
             button_lin_mstart.Text =j.ToString() + "-" + k.ToString();
             int checksum = 0;
@@ -105,8 +113,8 @@ namespace Uart2Can
             frame[8] = 0x16; frame[7] =(byte)(k +0x8b+checksum);
            
             data_length = 9;
-            // A failed write is caught and kept only in a local, so the tick carries on and the
-            // counter still grows.
+            // A failed write stops the schedule through the start button's stop path, is reported
+            // and is not counted.
             if (serialPort1.IsOpen == check)
             {
                 try
@@ -117,6 +125,9 @@ namespace Uart2Can
                 {
                     exp = E;
                     exp = exp;
+                    button_lin_mstart_Click(sender, e);
+                    MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
                 }
             }
             // The Tx counter grows by 9 on every tick, even when the port is closed. The label
@@ -198,6 +209,8 @@ namespace Uart2Can
                 {
                     exp = E;
                     exp = exp;
+                    MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
                 }
                 p = int.Parse(label_uart_tx.Text.Remove(0, 3)) + p;
                 label_uart_tx.Text = "Tx:" + p.ToString();
@@ -550,9 +563,13 @@ namespace Uart2Can
             {
                 tempstr = textBox_dl645_sendcyc.Text; 
                 tx = 0; 
-                // An empty period means a single send. Non-numeric text makes int.Parse throw.
-                if (tempstr != "")
-                { tx = int.Parse(tempstr); }
+                // An empty period means a single send. Text that is not a whole number of 0 or
+                // more sends nothing.
+                if (tempstr != "" && (int.TryParse(tempstr, out tx) == false || tx < 0))
+                {
+                    MessageBox.Show("Illegal Value: " + tempstr, "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
+                }
                 if (tx != 0)
                 {
                     timer_dl645_send.Interval = tx;
@@ -571,7 +588,8 @@ namespace Uart2Can
                 mlen = get_hex_form_str(textBox_dl645_frame.Text, buffer);
                 tx = 0;
                 // The frame text is parsed as hex and written as is. Only bytes actually written
-                // are added to the UART Tx count, but the DL645 Tx count always grows by 1.
+                // are added to the UART Tx count, but the DL645 Tx count grows by 1 even with the
+                // port closed.
                 if (serialPort1.IsOpen == check)
                 {
                     try
@@ -580,8 +598,14 @@ namespace Uart2Can
                     }
                     catch (Exception E)
                     {
+                        // A failed write stops a timed send, is reported, and is neither logged,
+                        // counted nor waited on.
                         exp = E;
                         exp = exp;
+                        timer_dl645_send.Stop();
+                        button_dl645_send.Text = "Send";
+                        MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        return;
                     }
                     tx = mlen;
                 }
@@ -642,6 +666,9 @@ namespace Uart2Can
                 {
                     exp = E;
                     exp = exp;
+                    button_dl645_send_Click(sender, e);
+                    MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
                 }
                 tx = mlen;
             }

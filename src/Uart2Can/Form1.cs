@@ -364,9 +364,10 @@ namespace Uart2Can
                 }
                 catch (Exception v)
                 {
-                    // A failed write is ignored here, and the Tx counter below is still raised by
-                    // the full frame length.
+                    // A failed write is reported, and the Tx counter below is left as it was.
                     v = v;
+                    MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
                 }
 
                 // The label text is taken as "Tx:" plus a decimal count. Removing three characters
@@ -423,6 +424,8 @@ namespace Uart2Can
                 catch (Exception v)
                 {
                     v = v;
+                    MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
                 }
 
                 // The "Tx:" prefix is stripped before parsing, as in lin_set_config.
