@@ -22,7 +22,6 @@ namespace Uart2Can
             StreamReader readFile;
             int i;
             int jjj, kkk;
-            Exception ex = null;
             string strFile;
 
             // Settings are read from Uart2any.ini in the current working directory, not the
@@ -1060,12 +1059,9 @@ namespace Uart2Can
                     }
                 }
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                // The exception is kept only in a local and then dropped, so a failed load leaves
-                // the form partly filled with no report.
-                ex = e;
-                ex = ex;
+                // A failed load leaves the form partly filled with no report.
             }
         }
 
@@ -1077,7 +1073,6 @@ namespace Uart2Can
             byte[] NewSend;
             int NewSendLen;
             int temp;
-            Exception ex = null;
             string strbps = null;
 
             NewSend = null;
@@ -1137,10 +1132,8 @@ namespace Uart2Can
                     // A write error is reported, and the Tx counter below is left as it was.
                     serialPort1.Write(NewSend, 0, NewSendLen);
                 }
-                catch (Exception e)
+                catch (Exception)
                 {
-                    ex = e;
-                    ex = ex;
                     MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }

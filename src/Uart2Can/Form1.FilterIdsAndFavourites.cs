@@ -214,10 +214,9 @@ namespace Uart2Can
                 {
                     serialPort1.Write(send,0,len);
                 }
-                catch (System.Exception ex)
+                catch (System.Exception)
                 {
                     // A write error is reported, and the Tx counter below is left as it was.
-                    ex = ex;
                     MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
@@ -403,9 +402,8 @@ namespace Uart2Can
                 {
                     serialPort1.Write(send, 0, len);
                 }
-                catch (System.Exception ex)
+                catch (System.Exception)
                 {
-                    ex = ex;
                     MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
@@ -655,8 +653,6 @@ namespace Uart2Can
             int len;
             int l;
             byte[] hex_array = null;
-            Exception ex1 = null;
-            Exception ex2 = null;
             if (str.Length < 3)
             {
                 return;
@@ -682,11 +678,9 @@ namespace Uart2Can
                     {
                         serialPort1.Write(hex_array, 0, l);
                     }
-                    catch (System.Exception me)
+                    catch (System.Exception)
                     {
                         // A failed write is reported, and neither counted nor kept in the history.
-                        ex1 = me;
-                        ex1 = ex1;
                         MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         return;
                     }
@@ -704,10 +698,8 @@ namespace Uart2Can
                     {
                         serialPort1.Write(str);
                     }
-                    catch (System.Exception me)
+                    catch (System.Exception)
                     {
-                        ex2 = me;
-                        ex2 = ex2;
                         MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         return;
                     }
@@ -857,8 +849,6 @@ namespace Uart2Can
             int i;
             int l;
             byte[] hex_array = null;
-            Exception ex1 = null;
-            Exception ex2 = null;
             
             if (Button_FT.Text == "Send")
             {
@@ -925,10 +915,8 @@ namespace Uart2Can
                         {
                             serialPort1.Write(hex_array, 0, l);
                         }
-                        catch (System.Exception me)
+                        catch (System.Exception)
                         {
-                            ex1 = me;
-                            ex1 = ex1;
                             Button_FT_Click(sender, e);
                             MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
                             return;
@@ -948,10 +936,8 @@ namespace Uart2Can
                         {
                             serialPort1.Write(str);
                         }
-                        catch (System.Exception me)
+                        catch (System.Exception)
                         {
-                            ex2 = me;
-                            ex2 = ex2;
                             Button_FT_Click(sender, e);
                             MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
                             return;
@@ -984,8 +970,6 @@ namespace Uart2Can
             uint l;
             int j;
             byte[] hex_array = null;
-            Exception ex1 = null;
-            Exception ex2 = null;
             Color temp;
            
             // The button colour toggles each tick as a visible heartbeat.
@@ -1042,10 +1026,8 @@ namespace Uart2Can
                     {
                         serialPort1.Write(hex_array, 0, (int)l);
                     }
-                    catch (System.Exception me)
+                    catch (System.Exception)
                     {
-                        ex1 = me;
-                        ex1 = ex1;
                         Button_FT_Click(sender, e);
                         MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         return;
@@ -1065,10 +1047,8 @@ namespace Uart2Can
                     {
                         serialPort1.Write(str);
                     }
-                    catch (System.Exception me)
+                    catch (System.Exception)
                     {
-                        ex2 = me;
-                        ex2 = ex2;
                         Button_FT_Click(sender, e);
                         MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         return;

@@ -25,7 +25,6 @@ namespace Uart2Can
             int data_length;
 
 
-            Exception exp=null; 
             //view display
             for (i = 0; i < listView_lin_mtask.Items.Count; i++)
             {
@@ -121,10 +120,8 @@ namespace Uart2Can
                 {
                     this.serialPort1.Write(frame, (int)0, (int)data_length); 
                 }
-                catch (Exception E)
+                catch (Exception)
                 {
-                    exp = E;
-                    exp = exp;
                     button_lin_mstart_Click(sender, e);
                     MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
@@ -147,10 +144,8 @@ namespace Uart2Can
             int buf_len;
             byte[] buffer_byte = null;
             byte ch;
-            Exception exp = null;
             string s1 =null;
 
-            exp = null;
             Txframe = new byte[1024];
             buffer_byte = new byte[1024];
             //frame head
@@ -205,10 +200,8 @@ namespace Uart2Can
                 {
                     this.serialPort1.Write(Txframe, (int)0, (int)p);
                 }
-                catch (Exception E)
+                catch (Exception)
                 {
-                    exp = E;
-                    exp = exp;
                     MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
@@ -555,7 +548,6 @@ namespace Uart2Can
             int tx;
             string tempstr = null;
             int mlen;
-            Exception exp=null;
             byte[] buffer = null;
             buffer = null;
             tempstr = null;
@@ -596,12 +588,10 @@ namespace Uart2Can
                     {
                         this.serialPort1.Write(buffer, (int)0, (int)mlen);
                     }
-                    catch (Exception E)
+                    catch (Exception)
                     {
                         // A failed write stops a timed send, is reported, and is neither logged,
                         // counted nor waited on.
-                        exp = E;
-                        exp = exp;
                         timer_dl645_send.Stop();
                         button_dl645_send.Text = "Send";
                         MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -638,9 +628,7 @@ namespace Uart2Can
         {
             bool check = true;
             int tx;
-            Exception exp = null;
             byte[] buffer = null;
-            exp = null;
             string tempstr = null;
             if (button_dl645_send.BackColor == SystemColors.Control) button_dl645_send.BackColor = Color.Lime;
             else button_dl645_send.BackColor = SystemColors.Control;
@@ -662,10 +650,8 @@ namespace Uart2Can
                 {
                     this.serialPort1.Write(buffer, (int)0, (int)mlen);
                 }
-                catch (Exception E)
+                catch (Exception)
                 {
-                    exp = E;
-                    exp = exp;
                     button_dl645_send_Click(sender, e);
                     MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;

@@ -272,7 +272,6 @@ namespace Uart2Can
             int ret = 0;
             int i, length;
             string str;
-            Exception e1 = null;
             str = null;
 
             // check.
@@ -280,9 +279,8 @@ namespace Uart2Can
             {
                 ret = Int32.Parse(textBox_mb_write_addr.Text);
             }
-            catch (System.Exception ex)
+            catch (System.Exception)
             {
-                e1 = ex;
                 textBox_mb_write_addr.Text = "1";
             }
 
@@ -1072,7 +1070,6 @@ namespace Uart2Can
             bool flag = true;
             byte[] buf=null;
             int length;
-            Exception ex=null;
 
             if (openbutton.Text == "Open")
             {
@@ -1118,11 +1115,9 @@ namespace Uart2Can
                     {
                         serialPort1.Write(buf, 0, length);
                     }
-                    catch (Exception ex1)
+                    catch (Exception)
                     {
                         // A failed write ends the linking, is reported and is not counted.
-                        ex = ex1;
-                        ex = ex;
                         timer_lin_link.Stop();
                         button_lin_link.BackColor = System.Drawing.SystemColors.Control;
                         button_lin_link.Text = "Link";
@@ -1144,7 +1139,6 @@ namespace Uart2Can
             bool flag = true;
             byte[] buf = null;
             int length;
-            Exception ex = null;
             
             // Toggles the colour on each tick so the button blinks while linking.
             if (button_lin_link.BackColor == System.Drawing.Color.Yellow)
@@ -1193,10 +1187,8 @@ namespace Uart2Can
                     {
                         serialPort1.Write(buf, 0, length);
                     }
-                    catch (Exception ex1)
+                    catch (Exception)
                     {
-                        ex = ex1;
-                        ex = ex;
                         timer_lin_link.Stop();
                         button_lin_link.BackColor = System.Drawing.SystemColors.Control;
                         button_lin_link.Text = "Link";
@@ -1279,7 +1271,6 @@ namespace Uart2Can
             string str = null;
             byte check_sum;
             int length,i,temp,j;
-            Exception ex=null;
             int index;
 
             buf = new byte[128];
@@ -1341,10 +1332,8 @@ namespace Uart2Can
                 {
                     serialPort1.Write(buf, 0, length);
                 }
-                catch (Exception ex1)
+                catch (Exception)
                 {
-                    ex = ex1;
-                    ex = ex;
                     MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
@@ -1365,7 +1354,6 @@ namespace Uart2Can
             int i;
             int length;
             int temp;
-            Exception ex = null;
             int index;
 
             if (button_lin_mstart.Text == "Start")
@@ -1471,11 +1459,9 @@ namespace Uart2Can
                     {
                         serialPort1.Write(buf, 0, length);
                     }
-                    catch (Exception ex1)
+                    catch (Exception)
                     {
                         // A failed write stops the task again, is reported and is not counted.
-                        ex = ex1;
-                        ex = ex;
                         button_lin_mstart_Click(sender, e);
                         MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         return;

@@ -362,10 +362,9 @@ namespace Uart2Can
                 {
                     serialPort1.Write(x, 0, l);
                 }
-                catch (Exception v)
+                catch (Exception)
                 {
                     // A failed write is reported, and the Tx counter below is left as it was.
-                    v = v;
                     MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
@@ -421,9 +420,8 @@ namespace Uart2Can
                 {
                     serialPort1.Write(x, 0, l);
                 }
-                catch (Exception v)
+                catch (Exception)
                 {
-                    v = v;
                     MessageBox.Show(serialPort1.PortName + " Write Fail", "Info", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     return;
                 }
