@@ -42,8 +42,7 @@ namespace CrtImplementationDetails
 		{
 			get
 			{
-				System.Exception result = this._NestedException;
-				return result;
+				return this._NestedException;
 			}
 			set
 			{
@@ -65,7 +64,6 @@ namespace CrtImplementationDetails
 			string innerText = null;
 			string nestedText = null;
 			string messageText = null;
-			string text = null;
 			if (base.InnerException != null)
 			{
 				innerText = base.InnerException.ToString();
@@ -98,9 +96,7 @@ namespace CrtImplementationDetails
 			args[1] = messageText;
 			args[2] = innerText;
 			args[3] = nestedText;
-			text = string.Format(formatString, args);
-			string result = text;
-			return result;
+			return string.Format(formatString, args);
 		}
 
 		/// <summary>

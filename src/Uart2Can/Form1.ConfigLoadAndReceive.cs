@@ -321,7 +321,7 @@ namespace Uart2Can
                                         {
                                             comboBox_keyword_action.Items.Clear();
                                             comboBox_keyword_action.Items.Add("Mark");
-                                            comboBox_keyword_action.Text = ("Mark");
+                                            comboBox_keyword_action.Text = "Mark";
                                         }
                                         break;
                                     }
@@ -581,16 +581,14 @@ namespace Uart2Can
                                             // The advanced state is restored by resizing the form:
                                             // 780 wide shows the extra panel, 594 hides it, with
                                             // the height kept at 609 in both cases.
-                                            button_uart_send_advance.Text = ("Adva<<");
+                                            button_uart_send_advance.Text = "Adva<<";
 
-                                            System.Drawing.Size NextSize = new Size(780, 609);
-                                            this.Size = NextSize;
+                                            this.Size = new Size(780, 609);
                                         }
                                         else
                                         {
-                                            System.Drawing.Size NextSize = new Size(594, 609);
-                                            this.Size = NextSize;
-                                            button_uart_send_advance.Text = ("Adva>>");
+                                            this.Size = new Size(594, 609);
+                                            button_uart_send_advance.Text = "Adva>>";
                                         }
                                     }
                                 }
@@ -1090,19 +1088,19 @@ namespace Uart2Can
 
             // Layout: 104 start byte, length 7 in two bytes (low first), command 4, channel, four
             // rate bytes, a flags byte, a checksum byte and the end byte 22.
-            NewSend[0] = (byte)104;
-            NewSend[1] = (byte)(7); // LEN
-            NewSend[2] = (byte)(0);
-            NewSend[3] = (byte)(4); // CMD
+            NewSend[0] = 104;
+            NewSend[1] = 7; // LEN
+            NewSend[2] = 0;
+            NewSend[3] = 4; // CMD
             // The channel is cast to a byte, so only its low eight bits are sent.
             NewSend[4] = (byte)(ch);
-            NewSend[5] = (byte)(0);
-            NewSend[6] = (byte)(0);
-            NewSend[7] = (byte)(0);
-            NewSend[8] = (byte)(0);
-            NewSend[9] = (byte)(0);
-            NewSend[10] = (byte)(115);
-            NewSend[11] = (byte)(22);
+            NewSend[5] = 0;
+            NewSend[6] = 0;
+            NewSend[7] = 0;
+            NewSend[8] = 0;
+            NewSend[9] = 0;
+            NewSend[10] = 115;
+            NewSend[11] = 22;
 
             // The rate is stored little-endian in bytes 5 to 8; for example 125000 = 0x0001E848
             // gives 48 E8 01 00.
@@ -1147,18 +1145,14 @@ namespace Uart2Can
         /// <summary>Reads the thread.</summary>
         private void read_thread()
         {
-            MethodInvoke MyInvoke = null;
-
-            MyInvoke = uart_recv_thread;
+            MethodInvoke MyInvoke = uart_recv_thread;
             this.Invoke(MyInvoke);
         }
 
         /// <summary>Reads the thread entry.</summary>
         private void read_thread_entry()
         {
-            MethodInvoke MyInvoke = null;
-
-            MyInvoke = uart_recv_thread;
+            MethodInvoke MyInvoke = uart_recv_thread;
 
             while (true)
             {

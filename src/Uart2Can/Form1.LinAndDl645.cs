@@ -118,7 +118,7 @@ namespace Uart2Can
             {
                 try
                 {
-                    this.serialPort1.Write(frame, (int)0, (int)data_length); 
+                    this.serialPort1.Write(frame, 0, data_length); 
                 }
                 catch (Exception)
                 {
@@ -151,7 +151,7 @@ namespace Uart2Can
             //frame head
             int frame_num=0;
             Txframe[0] = 0x68;
-            Txframe[1] = (byte)(0); Txframe[2] = (byte)(0);
+            Txframe[1] = 0; Txframe[2] = 0;
             Txframe[3] = 0x52;
             Txframe[4] = (byte)frame_num;
             Txframe[5] = 0;
@@ -198,7 +198,7 @@ namespace Uart2Can
             {
                 try
                 {
-                    this.serialPort1.Write(Txframe, (int)0, (int)p);
+                    this.serialPort1.Write(Txframe, 0, p);
                 }
                 catch (Exception)
                 {
@@ -278,7 +278,7 @@ namespace Uart2Can
                 { 
                     for (int i = 0; i < listView_lin_out.Items.Count; i++)
                     {
-                        ListViewItem lvi = (ListViewItem)listView_lin_out.Items[i];
+                        ListViewItem lvi = listView_lin_out.Items[i];
                         for (int y = 0; y < lvi.SubItems.Count; y++)
                         {
                             for (int x = 0; x < lvi.SubItems[y].Text.Length; x++)
@@ -323,7 +323,7 @@ namespace Uart2Can
             }
             else
             {
-                lin_filter_id[65] = (byte)(0);
+                lin_filter_id[65] = 0;
                 textBox_lin_filter_id.Enabled = true;  
             }
         }
@@ -586,7 +586,7 @@ namespace Uart2Can
                 {
                     try
                     {
-                        this.serialPort1.Write(buffer, (int)0, (int)mlen);
+                        this.serialPort1.Write(buffer, 0, mlen);
                     }
                     catch (Exception)
                     {
@@ -648,7 +648,7 @@ namespace Uart2Can
             {
                 try
                 {
-                    this.serialPort1.Write(buffer, (int)0, (int)mlen);
+                    this.serialPort1.Write(buffer, 0, mlen);
                 }
                 catch (Exception)
                 {

@@ -1103,7 +1103,7 @@ namespace Uart2Can
                 buf[5] = 0;
 
                 //end
-                buf[6] = (byte)(22);
+                buf[6] = 22;
 
                 //sum
                 buf[5] = 23;
@@ -1129,8 +1129,7 @@ namespace Uart2Can
                 // The Tx count comes from the label text after "Tx:" plus the 7 bytes of this
                 // frame.
                 length = Int32.Parse(label_uart_tx.Text.Remove(0, 3)) + length;
-                int temp = length;
-                label_uart_tx.Text = "Tx:" + temp.ToString();
+                label_uart_tx.Text = "Tx:" + length.ToString();
             }
         }
 
@@ -1175,7 +1174,7 @@ namespace Uart2Can
                 buf[5] = 0;
 
                 //end
-                buf[6] = (byte)(22);
+                buf[6] = 22;
 
                 //sum
                 buf[5] = 23;
@@ -1198,23 +1197,20 @@ namespace Uart2Can
                 }
 
                 length = Int32.Parse(label_uart_tx.Text.Remove(0, 3)) + length;
-                int temp = length;
-                label_uart_tx.Text = "Tx:" + temp.ToString();
+                label_uart_tx.Text = "Tx:" + length.ToString();
 
             }
         }
 
         private void checkBox_lin_master_CheckedChanged(object sender, System.EventArgs e)
         {
-            int mask_flag = 0;
-            // Both config checkboxes resend the full LIN config with mask flag 0.
-            lin_set_config(mask_flag);
+            // Both config checkboxes resend the full LIN config for channel 0.
+            lin_set_config(0);
         }
 
         private void checkBox_lin_version_CheckedChanged(object sender, System.EventArgs e)
         {
-            int mask_flag = 0;
-            lin_set_config(mask_flag);
+            lin_set_config(0);
         }
 
         private void listView_lin_mtask_MouseClick(object sender, System.Windows.Forms.MouseEventArgs e)
@@ -1285,7 +1281,7 @@ namespace Uart2Can
             buf[4]=0;
             for (i = 0; i < 64; i++)
             {
-                buf[i + 5] = (byte)(0x0);
+                buf[i + 5] = 0x0;
             }
 
             // When unchecked, the frame still goes out with all 64 slots left at zero.
@@ -1312,17 +1308,17 @@ namespace Uart2Can
             }
 
             //sum
-            check_sum = (byte)(0x00);
+            check_sum = 0x00;
             // Sum of every byte from buf[0] to buf[68], wrapped to 8 bits. The four header bytes
             // alone give 0x68+0x42+0x00+0x55 = 255; one slot of 8 makes it (255+8) & 0xFF = 7.
             for (i = 0; i < (64 + 5); i++)
             {
-                check_sum = (byte)(check_sum + (byte)(buf[i]));
+                check_sum = (byte)(check_sum + buf[i]);
             }
             
             // i is 69 here because the loop ran to its limit, so the sum lands right after the
             // last length slot.
-            buf[i] = (byte)(check_sum);
+            buf[i] = check_sum;
             buf[i + 1] = 0x16;
             length = 71;
             
@@ -1341,8 +1337,7 @@ namespace Uart2Can
                 // Unlike the link and start frames, this frame is added to the Tx byte count only
                 // when the port is open.
                 length = Int32.Parse(label_uart_tx.Text.Remove(0, 3)) + length;
-                int temp2 = length;
-                label_uart_tx.Text = "Tx:" + temp2.ToString();
+                label_uart_tx.Text = "Tx:" + length.ToString();
             }
         }
 
@@ -1447,7 +1442,7 @@ namespace Uart2Can
                 buf[7] = 0;
 
                 //end
-                buf[8] = (byte)(0x16);
+                buf[8] = 0x16;
 
                 //sum
                 buf[7] = (byte)(index + (14 + 125) + temp);
@@ -1471,8 +1466,7 @@ namespace Uart2Can
                 // The Tx label is read back after its "Tx:" prefix, and this frame's bytes are
                 // added even if the port was closed.
                 length = Int32.Parse(label_uart_tx.Text.Remove(0, 3)) + length;
-                int temp2 = length;
-                label_uart_tx.Text = "Tx:" + temp2.ToString();
+                label_uart_tx.Text = "Tx:" + length.ToString();
 
             }
             else //stop

@@ -324,7 +324,7 @@ namespace Uart2Can
           
             // Eight-byte adapter command: 0x68 start, 0x03 and 0x00, command byte 0x53, channel,
             // flags, checksum, 0x16 end. The checksum byte is seeded with ch + 0xbe and gets the
-            // flag byte added at 347, so it equals the byte sum of the fields it covers, wrapping
+            // flag byte added below, so it equals the byte sum of the fields it covers, wrapping
             // modulo 256.
             x[0] = 0x68;
             x[1] = 0x03;
@@ -372,8 +372,7 @@ namespace Uart2Can
                 // The label text is taken as "Tx:" plus a decimal count. Removing three characters
                 // leaves the number, so any other label text makes int.Parse throw.
                 l = int.Parse(label_uart_tx.Text.Remove(0, 3)) + l;
-                int yulio = l;
-                label_uart_tx.Text = "Tx:" + yulio;
+                label_uart_tx.Text = "Tx:" + l;
             }
         }
 
@@ -428,8 +427,7 @@ namespace Uart2Can
 
                 // The "Tx:" prefix is stripped before parsing, as in lin_set_config.
                 l = int.Parse(label_uart_tx.Text.Remove(0, 3)) + l;
-                int yulio = l;
-                label_uart_tx.Text = "Tx:" + yulio;
+                label_uart_tx.Text = "Tx:" + l;
             }
         }
         /// <summary>
@@ -449,7 +447,7 @@ namespace Uart2Can
 
             // The zero byte ends the IP string. With empty text, x is 0 and only buffer[0] is
             // cleared.
-            buffer[x] = (byte)(0x00);
+            buffer[x] = 0x00;
 
             for (x = 0; x < textBox_mb_port.Text.Length; x++)
             {
@@ -458,16 +456,16 @@ namespace Uart2Can
 
             // The zero byte ends the port string. A port text of 128 characters or more would
             // reach offset 256, where the mode byte is written next.
-            buffer[x + 128] = (byte)(0x00);
+            buffer[x + 128] = 0x00;
             // The mode byte stays 0 when the combo text is neither "TcpServer" nor "TcpClient".
-            buffer[256] = (byte)(0x00);
+            buffer[256] = 0x00;
 
             // Mode 1 means TcpServer and mode 2 means TcpClient. The match is exact and
             // case-sensitive.
             if (comboBox_mb_if.Text == "TcpServer")
-                buffer[256] = (byte)1;
+                buffer[256] = 1;
             else if (comboBox_mb_if.Text == "TcpClient")
-                buffer[256] = (byte)2;
+                buffer[256] = 2;
         }
 
         /// <summary>
