@@ -854,24 +854,21 @@ namespace Uart2Can
 		}
 
 		/// <summary>
-		/// These three handlers pass mode 0 to can_set_bps after a CAN setting changes.
+		/// These three handlers resend the CAN settings for channel 0 (can_set_bps) after one changes.
 		/// </summary>
 		private void canbps_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			int check_sd_mode=0;
-			can_set_bps(check_sd_mode);
+			can_set_bps(0);
 		}
 
 		private void checkBox_can_sdline_CheckedChanged(object sender, System.EventArgs e)
 		{
-			int check_sd_mode=0;
-			can_set_bps(check_sd_mode);
+			can_set_bps(0);
 		}
 
 		private void checkBox_can_ack_CheckedChanged(object sender, System.EventArgs e)
 		{
-			int check_sd_mode=0;
-			can_set_bps(check_sd_mode);
+			can_set_bps(0);
 		}
 
 		/// <summary>
