@@ -17,11 +17,11 @@ namespace Uart2Can
         {
             bool ok = true;
             string strLine;
-            int mnudat_task, mnudat_slg_rece, mnu_hold_rw_table, mnu_switch_dis_num, mnu_lin_dat_num;
-            char[] tempshi, tempway;
+            int section, fav_row, mb_write_row, lin_mtask_row, lin_resdat_row;
+            char[] unescaped;
             StreamReader readFile;
             int i;
-            int jjj, kkk;
+            int row;
             string strFile;
 
             // Settings are read from Uart2any.ini in the current working directory, not the
@@ -29,17 +29,17 @@ namespace Uart2Can
             // file or none.
             strFile = Directory.GetCurrentDirectory() + "\\Uart2any.ini";
 
-            mnudat_task = 0;
-            mnudat_slg_rece = 0;
+            section = 0;
+            fav_row = 0;
 
-            mnu_hold_rw_table = 0;
-            mnu_switch_dis_num = 0;
-            mnu_lin_dat_num = 0;
+            mb_write_row = 0;
+            lin_mtask_row = 0;
+            lin_resdat_row = 0;
 
             // Pads the LIN master task list to 32 rows before reading, so each "midlist=" line can
             // write into an existing row; rows already present are kept and only the shortfall is
             // added.
-            for (jjj = listView_lin_mtask.Items.Count; jjj < 32; jjj++)
+            for (row = listView_lin_mtask.Items.Count; row < 32; row++)
             {
                 ListViewItem itemtask = new ListViewItem("", 0);
                 listView_lin_mtask.Items.Add(itemtask);
@@ -47,7 +47,7 @@ namespace Uart2Can
 
             // Pads the LIN slave response list to 64 rows for the same reason, so "resdatlist="
             // lines have rows to fill.
-            for (kkk = listView_lin_slave_dat.Items.Count; kkk < 64; kkk++)
+            for (row = listView_lin_slave_dat.Items.Count; row < 64; row++)
             {
                 ListViewItem itemdat = new ListViewItem("", 0);
                 listView_lin_slave_dat.Items.Add(itemdat);
@@ -63,25 +63,25 @@ namespace Uart2Can
                 {
                     // Reads one line per pass until end of file. A section header only switches
                     // which block the following lines belong to, and lines before the first header
-                    // are ignored because mnudat_task starts at 0.
+                    // are ignored because section starts at 0.
                     while (true)
                     {
                         strLine = readFile.ReadLine();
                         if (strLine == null) break;
                         // Headers must match the whole line exactly, so leading or trailing spaces
                         // or different letter case leave the previous section active.
-                        if (strLine == "[UART]") mnudat_task = 1;
-                        if (strLine == "[CAN]") mnudat_task = 2;
-                        if (strLine == "[ADVANCED]") mnudat_task = 3;
-                        if (strLine == "[MODBUS]") mnudat_task = 4;
-                        if (strLine == "[LIN]") mnudat_task = 5;
-                        if (strLine == "[DL645]") mnudat_task = 6;
+                        if (strLine == "[UART]") section = 1;
+                        if (strLine == "[CAN]") section = 2;
+                        if (strLine == "[ADVANCED]") section = 3;
+                        if (strLine == "[MODBUS]") section = 4;
+                        if (strLine == "[LIN]") section = 5;
+                        if (strLine == "[DL645]") section = 6;
 
                         // Every "break" inside a case leaves the switch once a key matches, so
                         // later key checks never run for that line. Keys are tested in groups of
                         // equal prefix length, and each length test only guards the Substring
                         // calls that follow.
-                        switch (mnudat_task)
+                        switch (section)
                         {
                             case 1:
                                 // UART
@@ -169,25 +169,25 @@ namespace Uart2Can
                                         // they are turned back, for example "AB\x02" becomes
                                         // "AB\n". The same mapping is used for "sendh=", "his="
                                         // and "fav=".
-                                        tempshi = new char[strLine.Length];
+                                        unescaped = new char[strLine.Length];
 
                                         for (i = 0; i < strLine.Length; i++)
                                         {
                                             if (strLine[i] == 2)
                                             {
-                                                tempshi[i] = '\n';
+                                                unescaped[i] = '\n';
                                             }
                                             else if (strLine[i] == 3)
                                             {
-                                                tempshi[i] = '\r';
+                                                unescaped[i] = '\r';
                                             }
                                             else
                                             {
-                                                tempshi[i] = strLine[i];
+                                                unescaped[i] = strLine[i];
                                             }
                                         }
 
-                                        textBox_uart_send.Text = new string(tempshi, 0, strLine.Length);
+                                        textBox_uart_send.Text = new string(unescaped, 0, strLine.Length);
                                         break;
                                     }
                                     else if (strLine.Substring(0, 6) == "sendh=")
@@ -195,25 +195,25 @@ namespace Uart2Can
                                         // HEX
                                         strLine = strLine.Remove(0, 7);
 
-                                        tempway = new char[strLine.Length];
+                                        unescaped = new char[strLine.Length];
 
                                         for (i = 0; i < strLine.Length; i++)
                                         {
                                             if (strLine[i] == 2)
                                             {
-                                                tempway[i] = '\n';
+                                                unescaped[i] = '\n';
                                             }
                                             else if (strLine[i] == 3)
                                             {
-                                                tempway[i] = '\r';
+                                                unescaped[i] = '\r';
                                             }
                                             else
                                             {
-                                                tempway[i] = strLine[i];
+                                                unescaped[i] = strLine[i];
                                             }
                                         }
 
-                                        textBox_uart_send_hex.Text = new string(tempway, 0, strLine.Length);
+                                        textBox_uart_send_hex.Text = new string(unescaped, 0, strLine.Length);
                                         break;
                                     }
                                 }
@@ -503,27 +503,27 @@ namespace Uart2Can
                                 {
                                     // 历史前缀
                                     strLine = strLine.Remove(0, 5);
-                                    tempshi = new char[strLine.Length];
+                                    unescaped = new char[strLine.Length];
 
                                     for (i = 0; i < strLine.Length; i++)
                                     {
                                         if (strLine[i] == 2)
                                         {
-                                            tempshi[i] = '\n';
+                                            unescaped[i] = '\n';
                                         }
                                         else if (strLine[i] == 3)
                                         {
-                                            tempshi[i] = '\r';
+                                            unescaped[i] = '\r';
                                         }
                                         else
                                         {
-                                            tempshi[i] = strLine[i];
+                                            unescaped[i] = strLine[i];
                                         }
                                     }
 
                                     // strFile is reused to hold the decoded entry; the file path
                                     // is no longer needed once the reader is open.
-                                    strFile = new string(tempshi, 0, strLine.Length);
+                                    strFile = new string(unescaped, 0, strLine.Length);
 
                                     add_history(strFile);
                                 }
@@ -532,39 +532,39 @@ namespace Uart2Can
                                     // 收藏
                                     if (strLine[5] == '1')
                                     {
-                                        // Favourite rows are filled in file order. mnudat_slg_rece
+                                        // Favourite rows are filled in file order. fav_row
                                         // counts them, and there is no bound check against
                                         // listView_favor's item count, so extra "fav=" lines throw
                                         // and stop loading.
-                                        listView_favor.Items[mnudat_slg_rece].Checked = true;
+                                        listView_favor.Items[fav_row].Checked = true;
                                     }
                                     else
                                     {
-                                        listView_favor.Items[mnudat_slg_rece].Checked = false;
+                                        listView_favor.Items[fav_row].Checked = false;
                                     }
 
                                     strLine = strLine.Remove(0, 7);
-                                    tempshi = new char[strLine.Length];
+                                    unescaped = new char[strLine.Length];
 
                                     for (i = 0; i < strLine.Length; i++)
                                     {
                                         if (strLine[i] == 2)
                                         {
-                                            tempshi[i] = '\n';
+                                            unescaped[i] = '\n';
                                         }
                                         else if (strLine[i] == 3)
                                         {
-                                            tempshi[i] = '\r';
+                                            unescaped[i] = '\r';
                                         }
                                         else
                                         {
-                                            tempshi[i] = strLine[i];
+                                            unescaped[i] = strLine[i];
                                         }
                                     }
 
-                                    strFile = new string(tempshi, 0, strLine.Length);
+                                    strFile = new string(unescaped, 0, strLine.Length);
 
-                                    listView_favor.Items[mnudat_slg_rece++].Text = strFile;
+                                    listView_favor.Items[fav_row++].Text = strFile;
                                 }
                                 else if (strLine.Length > 9)
                                 {
@@ -731,20 +731,20 @@ namespace Uart2Can
                                         // Stops filling write-list rows once the list's existing
                                         // items are used up; surplus "writelist=" lines are
                                         // ignored rather than added.
-                                        if (mnu_hold_rw_table >= listView_mb_write_list.Items.Count) break;
+                                        if (mb_write_row >= listView_mb_write_list.Items.Count) break;
                                         if (strLine[11] == '1')
                                         {
-                                            listView_mb_write_list.Items[mnu_hold_rw_table].Checked = ok;
+                                            listView_mb_write_list.Items[mb_write_row].Checked = ok;
                                         }
                                         else
                                         {
-                                            listView_mb_write_list.Items[mnu_hold_rw_table].Checked = false;
+                                            listView_mb_write_list.Items[mb_write_row].Checked = false;
                                         }
 
                                         // The flag is at index 11 and the row text starts at index
                                         // 13, after one more separator; the row counter advances
                                         // only after the text is set.
-                                        listView_mb_write_list.Items[mnu_hold_rw_table++].Text = strLine.Remove(0, 13);
+                                        listView_mb_write_list.Items[mb_write_row++].Text = strLine.Remove(0, 13);
                                         break;
                                     }
                                 }
@@ -760,19 +760,19 @@ namespace Uart2Can
                                 if (strLine.Length > 10 && strLine.Substring(0, 8) == "midlist=")
                                 {
                                     // 主机任务
-                                    if (mnu_switch_dis_num >= listView_lin_mtask.Items.Count)
+                                    if (lin_mtask_row >= listView_lin_mtask.Items.Count)
                                         break;
 
                                     if (strLine[9] == '1')
                                     {
-                                        listView_lin_mtask.Items[mnu_switch_dis_num].Checked = ok;
+                                        listView_lin_mtask.Items[lin_mtask_row].Checked = ok;
                                     }
                                     else
                                     {
-                                        listView_lin_mtask.Items[mnu_switch_dis_num].Checked = false;
+                                        listView_lin_mtask.Items[lin_mtask_row].Checked = false;
                                     }
 
-                                    listView_lin_mtask.Items[mnu_switch_dis_num++].Text = strLine.Remove(0, 11);
+                                    listView_lin_mtask.Items[lin_mtask_row++].Text = strLine.Remove(0, 11);
                                     break;
                                 }
 
@@ -898,19 +898,19 @@ namespace Uart2Can
                                 if (strLine.Length > 12 && strLine.Substring(0, 11) == "resdatlist=")
                                 {
                                     // 从机响应数据
-                                    if (mnu_lin_dat_num >= listView_lin_slave_dat.Items.Count)
+                                    if (lin_resdat_row >= listView_lin_slave_dat.Items.Count)
                                         break;
 
                                     if (strLine[12] == '1')
                                     {
-                                        listView_lin_slave_dat.Items[mnu_lin_dat_num].Checked = ok;
+                                        listView_lin_slave_dat.Items[lin_resdat_row].Checked = ok;
                                     }
                                     else
                                     {
-                                        listView_lin_slave_dat.Items[mnu_lin_dat_num].Checked = false;
+                                        listView_lin_slave_dat.Items[lin_resdat_row].Checked = false;
                                     }
 
-                                    listView_lin_slave_dat.Items[mnu_lin_dat_num++].Text = strLine.Remove(0, 14);
+                                    listView_lin_slave_dat.Items[lin_resdat_row++].Text = strLine.Remove(0, 14);
                                 }
                                 break;
                             case 6:

@@ -24,26 +24,26 @@ namespace Uart2Can
             // loop stops at id_num.
             id[0] = -1;
             id[1] = -1;
-            String limin = null;
+            String id_text = null;
             int len = 0; 
             int j;
             int i;
-            limin=textBox_filter_id0.Text;
+            id_text=textBox_filter_id0.Text;
             j = 0;
-            if (limin != "")
+            if (id_text != "")
             {
-                for (; j < limin.Length; j++)
+                for (; j < id_text.Length; j++)
 	                {
 		                // Only hex digits pass. A "0x" prefix, spaces or a sign stop the scan
 		                // early, so that ID is skipped with a message.
-		                if((!((limin[j]>='0')&&(limin[j]<='9'))) && (!((limin[j]>='a')&&(limin[j]<='f')))
-				                &&(!((limin[j]>='A')&&(limin[j]<='F'))))
+		                if((!((id_text[j]>='0')&&(id_text[j]<='9'))) && (!((id_text[j]>='a')&&(id_text[j]<='f')))
+				                &&(!((id_text[j]>='A')&&(id_text[j]<='F'))))
 			                break;
 	                }
-                if (j == limin.Length)
+                if (j == id_text.Length)
                 {
                     // Eight hex digits above 7FFFFFFF overflow a signed int, and int.Parse throws.
-                    id[id_num] = int.Parse(limin, System.Globalization.NumberStyles.HexNumber);
+                    id[id_num] = int.Parse(id_text, System.Globalization.NumberStyles.HexNumber);
                     id_num++;
                 }
                 else
@@ -54,18 +54,18 @@ namespace Uart2Can
                 }
             }
             j = 0;
-            limin = textBox_filter_id1.Text;
-            if (limin != "")
+            id_text = textBox_filter_id1.Text;
+            if (id_text != "")
             {
-                for (; j < limin.Length; j++)
+                for (; j < id_text.Length; j++)
 	                {
-		                if((!((limin[j]>='0')&&(limin[j]<='9'))) && (!((limin[j]>='a')&&(limin[j]<='f')))
-				                &&(!((limin[j]>='A')&&(limin[j]<='F'))))
+		                if((!((id_text[j]>='0')&&(id_text[j]<='9'))) && (!((id_text[j]>='a')&&(id_text[j]<='f')))
+				                &&(!((id_text[j]>='A')&&(id_text[j]<='F'))))
 			                break;
 	                }
-                if (j == limin.Length)
+                if (j == id_text.Length)
                 {
-                    id[id_num] = int.Parse(limin, System.Globalization.NumberStyles.HexNumber);
+                    id[id_num] = int.Parse(id_text, System.Globalization.NumberStyles.HexNumber);
                     id_num++;
                 }
                 else
@@ -238,23 +238,23 @@ namespace Uart2Can
             int id_num = 0;
             id[0] = -1;
             id[1] = -1;
-            String limin = null;
+            String id_text = null;
             int len = 0; 
             int j;
             int i;
-            limin = textBox_filter_id0.Text;
+            id_text = textBox_filter_id0.Text;
             j = 0;
-            if (limin != "")
+            if (id_text != "")
             {
-                for (; j < limin.Length; j++)
+                for (; j < id_text.Length; j++)
                 {
-                    if ((!((limin[j] >= '0') && (limin[j] <= '9'))) && (!((limin[j] >= 'a') && (limin[j] <= 'f')))
-                            && (!((limin[j] >= 'A') && (limin[j] <= 'F'))))
+                    if ((!((id_text[j] >= '0') && (id_text[j] <= '9'))) && (!((id_text[j] >= 'a') && (id_text[j] <= 'f')))
+                            && (!((id_text[j] >= 'A') && (id_text[j] <= 'F'))))
                         break;
                 }
-                if (j == limin.Length)
+                if (j == id_text.Length)
                 {
-                    id[id_num] = int.Parse(limin, System.Globalization.NumberStyles.HexNumber);
+                    id[id_num] = int.Parse(id_text, System.Globalization.NumberStyles.HexNumber);
                     id_num++;
                 }
                 else
@@ -263,18 +263,18 @@ namespace Uart2Can
                 }
             }
             j = 0;
-            limin = textBox_filter_id1.Text;
-            if (limin != "")
+            id_text = textBox_filter_id1.Text;
+            if (id_text != "")
             {
-                for (; j < limin.Length; j++)
+                for (; j < id_text.Length; j++)
                 {
-                    if ((!((limin[j] >= '0') && (limin[j] <= '9'))) && (!((limin[j] >= 'a') && (limin[j] <= 'f')))
-                            && (!((limin[j] >= 'A') && (limin[j] <= 'F'))))
+                    if ((!((id_text[j] >= '0') && (id_text[j] <= '9'))) && (!((id_text[j] >= 'a') && (id_text[j] <= 'f')))
+                            && (!((id_text[j] >= 'A') && (id_text[j] <= 'F'))))
                         break;
                 }
-                if (j == limin.Length)
+                if (j == id_text.Length)
                 {
-                    id[id_num] = int.Parse(limin, System.Globalization.NumberStyles.HexNumber);
+                    id[id_num] = int.Parse(id_text, System.Globalization.NumberStyles.HexNumber);
                     id_num++;
                 }
                 else
