@@ -6,13 +6,8 @@ namespace Uart2Can
     using System.Threading;
     using System.Windows.Forms;
 
-    /// <summary>
-    /// Class Form1.
-    /// </summary>
-    /// <seealso cref="System.Windows.Forms.Form" />
     public partial class Form1 : Form
     {
-        /// <summary>Configs the load.</summary>
         private void config_load()
         {
             bool ok = true;
@@ -1063,8 +1058,6 @@ namespace Uart2Can
             }
         }
 
-        /// <summary>Cans the set BPS.</summary>
-        /// <param name="ch">The ch.</param>
         private void can_set_bps(int ch)
         {
             bool ok = true;
@@ -1142,14 +1135,12 @@ namespace Uart2Can
             }
         }
 
-        /// <summary>Reads the thread.</summary>
         private void read_thread()
         {
             MethodInvoke MyInvoke = uart_recv_thread;
             this.Invoke(MyInvoke);
         }
 
-        /// <summary>Reads the thread entry.</summary>
         private void read_thread_entry()
         {
             MethodInvoke MyInvoke = uart_recv_thread;
@@ -1282,10 +1273,6 @@ namespace Uart2Can
             dl_printf_head = 0;
         }
 
-        /// <summary>Gets the hex form string.</summary>
-        /// <param name="str">The string.</param>
-        /// <param name="ret_hex">The ret_hex.</param>
-        /// <returns>System.Int32.</returns>
         private int get_hex_form_str(string str, byte[] ret_hex)
         {
             int tempStart = 0, tempCount = 0;
