@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.IO.Ports;
 using System.Threading;
 using System.Globalization;
-using System.Messaging;
 using System.Net.Sockets;
 
 namespace Uart2Can

@@ -7,7 +7,6 @@ using System.IO.Ports;
 using System.Net.Sockets;
 using System.IO;
 
-using System.Messaging; 
 
 namespace Uart2Can
 {
