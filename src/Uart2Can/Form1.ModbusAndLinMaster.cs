@@ -14,7 +14,7 @@ namespace Uart2Can
     /// </summary>
     public partial class Form1 : System.Windows.Forms.Form
     {
-        #region Node_Business_MB
+        #region Modbus
 
         private void comboBox_mb_if_SelectedIndexChanged(object sender, System.EventArgs e)
         {
@@ -1018,7 +1018,7 @@ namespace Uart2Can
         }
         #endregion
 
-        #region ByeHandler
+        #region Modbus_DoubleClick_Handler
         private void label_mb_tx_MouseDoubleClick(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             label_mb_tx.Text = "Tx:0";
@@ -1050,7 +1050,7 @@ namespace Uart2Can
 
         #endregion
 
-        #region CAN_TABAndNode_Handler
+        #region TabControl_Handler
         private void tabControl2_MouseDoubleClick(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             // Double-clicking one tab strip moves the other strip to the same tab index.
