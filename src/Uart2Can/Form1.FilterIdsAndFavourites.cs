@@ -570,14 +570,12 @@ namespace Uart2Can
             // height.
             if(button_uart_send_advance.Text=="Adva>>")
             {
-                Size size = new Size(780, 609);
-                this.Size = size;
+                this.Size = new Size(780, 609);
                 button_uart_send_advance.Text="Adva<<";
             }
             else
             {
-                Size size = new Size(594, 609);
-                this.Size = size;
+                this.Size = new Size(594, 609);
                 button_uart_send_advance.Text="Adva>>";
             }
         }
@@ -965,11 +963,9 @@ namespace Uart2Can
         {
             String str;
             int len;
-            int i;
             uint l;
             int j;
             byte[] hex_array = null;
-            Color temp;
            
             // The button colour toggles each tick as a visible heartbeat.
             if (Button_FT.BackColor == System.Drawing.SystemColors.Control)
@@ -1008,10 +1004,8 @@ namespace Uart2Can
                 Button_FT.Text = j.ToString();
                 return;
             }
-            temp = System.Drawing.Color.Lime;
-            listView_favor.Items[j].BackColor = temp;
-            i = j;
-            Button_FT.Text = i.ToString();
+            listView_favor.Items[j].BackColor = System.Drawing.Color.Lime;
+            Button_FT.Text = j.ToString();
             if (str[0] == 'H')
             {
                 l = 0;

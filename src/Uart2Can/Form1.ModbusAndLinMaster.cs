@@ -125,7 +125,7 @@ namespace Uart2Can
         private void comboBox_mb_write_func_SelectedIndexChanged(object sender, System.EventArgs e)
         {
             int j, length;
-            int i, addr, length2;
+            int i, addr;
             string ch="";
             ListViewItem item = null;
 
@@ -1067,7 +1067,6 @@ namespace Uart2Can
 
         private void button_lin_link_Click(object sender, System.EventArgs e)
         {
-            bool flag = true;
             byte[] buf=null;
             int length;
 
@@ -1135,7 +1134,6 @@ namespace Uart2Can
 
         private void timer_lin_link_Tick(object sender, System.EventArgs e)
         {
-            bool flag = true;
             byte[] buf = null;
             int length;
             
@@ -1262,11 +1260,10 @@ namespace Uart2Can
 
         private void checkBox_lin_set_length_CheckedChanged(object sender, System.EventArgs e)
         {
-            bool flag = true;
             byte[] buf = null;
             string str = null;
             byte check_sum;
-            int length,i,temp,j;
+            int length,i,temp;
             int index;
 
             buf = new byte[128];
