@@ -548,8 +548,6 @@ namespace Uart2Can
             string tempstr = null;
             int mlen;
             byte[] buffer = null;
-            buffer = null;
-            tempstr = null;
             if (button_dl645_send.Text == "Send")
             {
                 tempstr = textBox_dl645_sendcyc.Text; 

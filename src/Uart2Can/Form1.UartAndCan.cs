@@ -21,28 +21,28 @@ namespace Uart2Can
 		{
 			serialPort1.PortName = uartseclect.Text;
 
-			string strings = this.uartbps.Text;
-			serialPort1.BaudRate = int.Parse(strings);
+			string setting = this.uartbps.Text;
+			serialPort1.BaudRate = int.Parse(setting);
 
-			strings = this.uartbits.Text;
-			serialPort1.DataBits = int.Parse(strings);
+			setting = this.uartbits.Text;
+			serialPort1.DataBits = int.Parse(setting);
 
-			strings = this.uartcheck.Text;
+			setting = this.uartcheck.Text;
 
 			// Parity text that is none of these, including an empty selection, falls back to None.
-			if (strings == "Even")       /*校验方式*/
+			if (setting == "Even")       /*校验方式*/
 			{
 				   serialPort1.Parity = Parity.Even;
 			}
-			else if (strings == "Odd")
+			else if (setting == "Odd")
 			{
 				   serialPort1.Parity = Parity.Odd;  
 			}
-			else if (strings ==   "Mark")
+			else if (setting ==   "Mark")
 			{
 				   serialPort1.Parity = Parity.Mark;  
 			} 
-			else if (strings == "Space")
+			else if (setting == "Space")
 			{
 				   serialPort1.Parity =  Parity.Space;
 			}    
@@ -51,14 +51,14 @@ namespace Uart2Can
 				   serialPort1.Parity  =  Parity.None;
 			}
 
-			strings = this.uartstop.Text;
+			setting = this.uartstop.Text;
 
 			// Only "1.5" and "2" are matched, so any other stop-bit text gives One.
-			if (strings == "1.5")
+			if (setting == "1.5")
 			{
 				serialPort1.StopBits = StopBits.OnePointFive;
 			}
-			else if (strings == "2")
+			else if (setting == "2")
 			{
 				serialPort1.StopBits = StopBits.Two;  
 			}
@@ -409,9 +409,9 @@ namespace Uart2Can
 
 					// The hex text is parsed into this fixed 1024-byte buffer, and ret_len is how
 					// many of its bytes are written.
-					Byte[] str1 = new Byte[1024];      
+					Byte[] hex_array = new Byte[1024];      
 
-					ret_len = get_hex_form_str(sd,str1);
+					ret_len = get_hex_form_str(sd,hex_array);
 
 					send_cyc = 0;
 
@@ -419,7 +419,7 @@ namespace Uart2Can
 					{
 						try
 						{
-							serialPort1.Write(str1, 0, ret_len);
+							serialPort1.Write(hex_array, 0, ret_len);
 						}
 						catch(System.Exception)
 						{
@@ -506,9 +506,9 @@ namespace Uart2Can
 			if(this.checkBox_uart_hex.Checked == true)
 			{
 				ret_len = 0;
-				Byte[] str1 = new Byte[1024];    
+				Byte[] hex_array = new Byte[1024];    
                 sd = this.textBox_uart_send_hex.Text;
-				int hex_len = get_hex_form_str(sd,str1);
+				int hex_len = get_hex_form_str(sd,hex_array);
 
 				ret_len = 0;
 
@@ -516,7 +516,7 @@ namespace Uart2Can
 				{
                     try
 					{
-						serialPort1.Write(str1, 0, hex_len);
+						serialPort1.Write(hex_array, 0, hex_len);
 					}
                     catch(System.Exception)
                     {
