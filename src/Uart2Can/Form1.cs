@@ -402,9 +402,6 @@ namespace Uart2Can
             if (checkBox_lin_master.Checked == true)
                 x[5] |= 0x01;
 
-            if (checkBox_lin_master.Checked == true)
-                x[5] |= 0x01;
-
             // 0x0c sets bits 2 and 3, so bit 2 is on here whatever the version checkbox says.
             x[5] |= 0xc;
 
@@ -480,7 +477,7 @@ namespace Uart2Can
         //维持发送历史列表最大为27条，否则删除第一条
         private void add_history(string str)
         {
-            ListViewItem tokenlist;
+            ListViewItem item;
 
             // The check runs before adding, so the list settles at 27 entries and the oldest entry
             // is always the one dropped. Duplicate strings are kept as separate entries.
@@ -488,8 +485,8 @@ namespace Uart2Can
                 listView_his.Items[0].Remove();
 
             // The 0 passed here is the image index.
-            tokenlist = new ListViewItem(str, 0);
-            listView_his.Items.Add(tokenlist);
+            item = new ListViewItem(str, 0);
+            listView_his.Items.Add(item);
         }
     }
 }
